@@ -5,7 +5,7 @@ using HtmlHelp;
 
 namespace eLibrary
 {
-	interface Ebook
+	public interface Ebook
 	{
 		/// <summary>
 		/// Parses the eBook's TOC if it has one, and fills the TOC property.
@@ -47,6 +47,11 @@ namespace eLibrary
 		/// Replace the path for this book itemfound in folder with folder.
 		/// </summary>
 		void replaceFolder(string old, string folder);
+
+		/// <summary>
+		/// Returns this book's path and metadata as the XML stored in the library file.
+		/// </summary>
+		string toXML();
 	}
 
 	

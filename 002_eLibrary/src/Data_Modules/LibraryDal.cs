@@ -715,7 +715,7 @@ namespace eLibrary.Data_Modules
             {
                 // A duplicate ISBN is reported as DalExceptionISBNExists. Other failures are only
                 // traced, and authors and paths are still inserted.
-                if (e.ErrorCode == SQLiteErrorCode.Constraint)
+                if (e.ResultCode == SQLiteErrorCode.Constraint)
                 {
                     Trace.WriteLine("Trying to insert an ISBN that already exists");
                     throw new DalExceptionISBNExists();

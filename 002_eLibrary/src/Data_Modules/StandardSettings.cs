@@ -10,6 +10,14 @@ namespace eLibrary.Data_Modules
 	{
 		protected const string MyKeyName = @"Software\eLibrary";
 
+		/// <summary>
+		/// Creates the key when it is missing, so the first read and write find it.
+		/// </summary>
+		public StandardSettings()
+		{
+			Registry.CurrentUser.CreateSubKey(MyKeyName).Close();
+		}
+
 		#region "HELPERS"
 		/// <summary>
 		/// Builds the value name "ClassName\PropertyName" from the property accessor two frames up,
@@ -19,8 +27,8 @@ namespace eLibrary.Data_Modules
 		private string GeneratePathFromCaller()
 		{
 			StackTrace st = new StackTrace();
-			// Frame 0 is this method and frame 1 the parameterless Read/Write overload, so only
-			// those overloads may call it, straight from a property.
+			// Frame 0 is this method and frame 1 the parameterless Read/Write overload or IsStored,
+			// so only those may call it, straight from a property.
 			MethodBase mb = st.GetFrame(2).GetMethod();
 			StringBuilder sb = new StringBuilder();
 			sb.Append(mb.ReflectedType.Name);
@@ -32,6 +40,15 @@ namespace eLibrary.Data_Modules
 			}
 			sb.Append(s);
 			return sb.ToString();
+		}
+
+		/// <summary>
+		/// Tells whether the calling property's value has been stored; until then it reads as its
+		/// default.
+		/// </summary>
+		protected bool IsStored()
+		{
+			return Registry.CurrentUser.OpenSubKey(MyKeyName).GetValue(this.GeneratePathFromCaller()) != null;
 		}
 
 		protected void WriteStringValue(string value)

@@ -1,0 +1,11 @@
+using System;
+
+namespace eLibrary
+{
+    /// <summary>
+    /// Raised when a TransparentPanel is given a level outside 0 to 255.
+    /// </summary>
+    class TransparentPanelInvalidTransparencyLevelExcpetion : Exception
+    {
+    }
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace eLibrary.Tests
+{
+    /// <summary>
+    /// Starts the catalogue stand-in (stubs/CatalogueServer) on a free port of 127.0.0.1 and makes it
+    /// the proxy of every web request, as http_proxy does for the program.
+    /// </summary>
+    public class CatalogueFixture : IDisposable
+    {
+        private Process server;
+        public int Port;
+
+        public CatalogueFixture()
+        {
+            Start("1.0.0.0");
+        }
+
+        /// <summary>
+        /// (Re)starts the stand-in announcing latestVersion on its update feed.
+        /// </summary>
+        public void Start(string latestVersion)
+        {
+            Dispose();
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CatalogueServer.exe");
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + Port + " " + latestVersion);
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            server = Process.Start(psi);
+            string line = server.StandardOutput.ReadLine();
+            Assert.Contains("listening", line);
+            server.OutputDataReceived += delegate { };
+            server.BeginOutputReadLine();
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port);
+        }
+
+        public void Dispose()
+        {
+            if (server != null && !server.HasExited)
+                server.Kill();
+            server = null;
+        }
+    }
+
+    /// <summary>
+    /// Runs a test in a fresh, empty working folder, as the program runs from its data folder.
+    /// </summary>
+    public class TempFolder : IDisposable
+    {
+        public string Path;
+        private string previous;
+
+        public TempFolder()
+        {
+            previous = Environment.CurrentDirectory;
+            Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "elib-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path);
+            Environment.CurrentDirectory = Path;
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = previous;
+            try { Directory.Delete(Path, true); } catch (IOException) { }
+        }
+    }
+}
