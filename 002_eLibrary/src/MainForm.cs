@@ -76,6 +76,7 @@ namespace eLibrary
            
 
             this.progFrm = new ScanProgressForm();
+            this.tocFrm = new TocScanningForm();
 
         }
         public void applyPreferences()
@@ -559,6 +560,12 @@ namespace eLibrary
                             progressBar.Visible = false;
 
                             this.Cursor = prev;
+                        }
+                        else if (!tocBgWorker.IsBusy)
+                        {
+                            progressBar.Visible = true;
+                            tocFrm.Show(this);
+                            tocBgWorker.RunWorkerAsync(bookRef);
                         }
 
 
