@@ -37,11 +37,12 @@ namespace eLibrary.Tests
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + Port + " " + latestVersion);
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
+            psi.RedirectStandardError = true;
             server = Process.Start(psi);
             string line = server.StandardOutput.ReadLine();
             Assert.Contains("listening", line);
-            server.OutputDataReceived += delegate { };
-            server.BeginOutputReadLine();
+            StreamReader output = server.StandardOutput;
+            new System.Threading.Thread(delegate () { output.ReadToEnd(); }) { IsBackground = true }.Start();
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port);
         }
 
