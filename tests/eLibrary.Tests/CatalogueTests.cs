@@ -1,0 +1,185 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace eLibrary.Tests
+{
+    public class CatalogueTests : IClassFixture<CatalogueFixture>, IDisposable
+    {
+        private CatalogueFixture server;
+        private TempFolder dir = new TempFolder();
+
+        public CatalogueTests(CatalogueFixture server)
+        {
+            this.server = server;
+            // The searchers' workers report back to this thread, as they do to the program's window.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        }
+
+        public void Dispose()
+        {
+            dir.Dispose();
+        }
+
+        /// <summary>A library.xml holding one book with this title, read back as the program does.</summary>
+        private LibApp Library(string title)
+        {
+            string path = Path.Combine(dir.Path, title + ".pdf");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "notoc.pdf"), path);
+            File.WriteAllText("library.xml", "<library><ebook><path>" + path + "</path><metadata></metadata></ebook></library>");
+            LibApp lib = new LibApp();
+            Assert.True(lib.restoreLibrary("library.xml"));
+            return lib;
+        }
+
+        private static T Get<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        private static void Wait(Func<bool> done)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!done())
+            {
+                Assert.True(watch.ElapsedMilliseconds < 20000, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        private static void Click(LinkLabel link)
+        {
+            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+        }
+
+        /// <summary>Waits for the message box a searcher shows on its worker thread, closes it and
+        /// returns its caption and text.</summary>
+        private static string CloseMessageBox()
+        {
+            Form box = null;
+            Wait(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null);
+            string text = box.Text + ": " + Get<string>(box, "msgbox_text");
+            box.Invoke(new MethodInvoker(box.Close));
+            return text;
+        }
+
+        /// <summary>Opens the search window on the book and waits for the first page.</summary>
+        private static DBForm Search(Ebook book, int choice, string query)
+        {
+            DBForm form = new DBForm(book, choice);
+            if (query != null)
+                Get<TextBox>(form, "txtQuery").Text = query;
+            form.Show();
+            return form;
+        }
+
+        [Theory]
+        [InlineData(DBChoiceForm.ISBNDB)]
+        [InlineData(DBChoiceForm.AMAZON)]
+        public void SearchPagesStoresTheHitAndLooksItUp(int choice)
+        {
+            LibApp lib = Library("Programming");
+            Ebook book = lib.getLibrary()[0];
+            using (DBForm form = Search(book, choice, null))
+            {
+                ListView list = Get<ListView>(form, "lstResults");
+                LinkLabel next = Get<LinkLabel>(form, "lnkNext");
+                LinkLabel previous = Get<LinkLabel>(form, "lnkPrevious");
+                Label page = Get<Label>(form, "lblPage");
+                Wait(() => page.Text.StartsWith("Page 1 of 2"));
+                Assert.Equal(10, list.Items.Count);
+                Assert.True(next.Enabled);
+                Assert.False(previous.Enabled);
+
+                Click(next);
+                Wait(() => page.Text.StartsWith("Page 2 of 2"));
+                Assert.InRange(list.Items.Count, 1, 9);
+                Assert.False(next.Enabled);
+                Assert.True(previous.Enabled);
+
+                list.Items[0].Selected = true;
+                Get<Button>(form, "btnOK").PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Same(list.Items[0].Tag, book.getMetadata().getDBInfo());
+            }
+            DBResult hit = book.getMetadata().getDBInfo();
+            Assert.DoesNotContain("", new[] { hit.title, hit.authors, hit.publisher, hit.isbn, hit.summary, hit.physical_description });
+
+            Assert.True(lib.saveToXML("library.xml"));
+            LibApp saved = new LibApp();
+            Assert.True(saved.restoreLibrary("library.xml"));
+            DBResult stored = saved.getLibrary()[0].getMetadata().getDBInfo();
+            Assert.Equal(new[] { hit.db, hit.isbn, hit.title, hit.authors, hit.summary },
+                new[] { stored.db, stored.isbn, stored.title, stored.authors, stored.summary });
+
+            using (BooKInfoForm info = new BooKInfoForm(book))
+            {
+                info.Show();
+                TextBox text = Get<TextBox>(info, "txtInfo");
+                Wait(() => text.Text.Contains("Title: "));
+                Assert.Contains("ISBN: " + hit.isbn + "\r\n", text.Text);
+                Assert.Contains("Title: " + hit.title + "\r\n", text.Text);
+            }
+            using (SimiliarBookForm similar = new SimiliarBookForm(book))
+            {
+                similar.Show();
+                Label status = Get<Label>(similar, "lblStatus");
+                Wait(() => status.Text.EndsWith("found."));
+                ListView list = Get<ListView>(similar, "lstBooks");
+                Assert.NotEmpty(list.Items);
+                Assert.DoesNotContain(hit.isbn, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text));
+            }
+        }
+
+        [Fact]
+        public void EmptyQueryFindsNothingOnIsbndbAndFailsOnAmazon()
+        {
+            Ebook book = Library("Programming").getLibrary()[0];
+            using (DBForm form = Search(book, DBChoiceForm.ISBNDB, " - "))
+            {
+                Wait(() => Get<Label>(form, "lblPage").Text == "No book found");
+                Assert.Empty(Get<ListView>(form, "lstResults").Items);
+            }
+            using (DBForm form = Search(book, DBChoiceForm.AMAZON, ""))
+            {
+                Assert.StartsWith("Error: System.ArgumentOutOfRangeException", CloseMessageBox());
+                Wait(() => Get<Label>(form, "lblPage").Text == "No book found");
+            }
+        }
+
+        [Fact]
+        public void ServerDownShowsTheErrors()
+        {
+            Ebook book = Library("Programming").getLibrary()[0];
+            server.Dispose();
+            try
+            {
+                using (DBForm form = Search(book, DBChoiceForm.ISBNDB, null))
+                {
+                    Assert.StartsWith("Error while connecting: System.Net.WebException", CloseMessageBox());
+                    Wait(() => Get<Label>(form, "lblPage").Text == "No book found");
+                }
+                DBResult res = new DBResult();
+                res.isbn = "0000000000";
+                book.getMetadata().setDBInfo(res);
+                using (BooKInfoForm info = new BooKInfoForm(book))
+                {
+                    info.Show();
+                    Wait(() => Get<TextBox>(info, "txtInfo").Text.StartsWith("Unable to reach the server"));
+                }
+            }
+            finally
+            {
+                server.Start("1.0.0.0");
+            }
+        }
+    }
+}
