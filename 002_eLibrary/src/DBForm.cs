@@ -29,6 +29,8 @@ namespace eLibrary
         {
             this.book = book;
             this.choice = choice;
+            // Sized first: anchored controls keep their distances to the edges of this size.
+            this.ClientSize = new Size(684, 404);
 
             Label label = new Label();
             label.Text = "Search:";
@@ -85,7 +87,6 @@ namespace eLibrary
             this.AcceptButton = btnSearch;
             this.CancelButton = btnCancel;
             this.Text = "Search " + (choice == DBChoiceForm.AMAZON ? "Amazon" : "ISBNdb") + " - " + book.getTitle();
-            this.ClientSize = new Size(684, 404);
             this.MinimizeBox = false;
             this.StartPosition = FormStartPosition.CenterParent;
             this.ShowInTaskbar = false;
