@@ -1337,7 +1337,7 @@ namespace eLibrary
                 reader.Close();
 
             }
-            catch(WebException){
+            catch(TargetInvocationException){ // e.Result wraps the WebException
 
                 MessageBox.Show("Unable to reach the server to retrieve the ebook.\r\nPlease try again later.", "Error",MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
