@@ -17,6 +17,8 @@ namespace eLibrary
 
         public FolderMgmtForm()
         {
+            this.ClientSize = new Size(484, 224);
+
             this.lstFolders = new ListBox();
             this.lstFolders.SelectionMode = SelectionMode.MultiExtended;
             this.lstFolders.SetBounds(12, 12, 360, 200);
@@ -49,7 +51,6 @@ namespace eLibrary
             this.Controls.Add(this.btnClose);
             this.AcceptButton = this.btnClose;
             this.CancelButton = this.btnClose;
-            this.ClientSize = new Size(484, 224);
             this.MinimizeBox = false;
             this.MaximizeBox = false;
             this.ShowInTaskbar = false;

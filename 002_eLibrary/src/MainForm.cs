@@ -652,6 +652,7 @@ namespace eLibrary
               this.viewType = DISPLAY_TYPE.ALL;
 
               this.updateEbooksView();
+              this.updateAutocompleteList();
             }
 
 
@@ -1076,6 +1077,7 @@ namespace eLibrary
 
 
             updateEbooksView();
+            updateAutocompleteList();
         }
 
         private void MainForm_LocationChanged(object sender, EventArgs e)
