@@ -28,6 +28,7 @@ namespace eLibrary
             this.Controls.Add(this.progress);
             this.ClientSize = new Size(420, 76);
             this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            this.ControlBox = false;
             this.StartPosition = FormStartPosition.CenterParent;
             this.ShowInTaskbar = false;
             this.Text = "Scanning the collection...";
