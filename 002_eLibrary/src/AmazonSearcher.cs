@@ -90,7 +90,7 @@ namespace eLibrary
                 string qs = ecs.toString();
 
                 WebClient client = new WebClient();
-                XmlReader reader = XmlReader.Create(client.OpenRead(qs));
+                XmlReader reader = XmlReader.Create(client.OpenRead(qs), new XmlReaderSettings { CloseInput = true });
                 reader.MoveToContent();
 
 

@@ -94,7 +94,7 @@ namespace eLibrary
                 url += "&page_number=" + pageNumber;
 
                 WebClient client = new WebClient();
-                XmlReader reader = XmlReader.Create(client.OpenRead(url));
+                XmlReader reader = XmlReader.Create(client.OpenRead(url), new XmlReaderSettings { CloseInput = true });
                 reader.MoveToContent();
                 reader.ReadToFollowing("BookList");
 
