@@ -105,6 +105,8 @@ namespace eLibrary.Tests
                 Assert.False(next.Enabled);
                 Assert.True(previous.Enabled);
 
+                Click(previous);
+                Wait(() => page.Text.StartsWith("Page 1 of 2"));
                 list.Items[0].Selected = true;
                 Get<Button>(form, "btnOK").PerformClick();
                 Assert.Equal(DialogResult.OK, form.DialogResult);
