@@ -60,15 +60,44 @@ namespace eLibrary.Tests
                 .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
         }
 
-        /// <summary>Waits for the message box a searcher shows on its worker thread, closes it and
-        /// returns its caption and text.</summary>
-        private static string CloseMessageBox()
+        /// <summary>Runs action and returns the caption and text of the message box it leads to (shown
+        /// on this thread or on a searcher's worker), closing it.</summary>
+        private static string MessageBoxOf(Action action)
         {
-            Form box = null;
-            Wait(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null);
-            string text = box.Text + ": " + Get<string>(box, "msgbox_text");
-            box.Invoke(new MethodInvoker(box.Close));
-            return text;
+            string shown = null;
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+            {
+                timer.Interval = 50;
+                timer.Tick += delegate
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (box == null || shown != null)
+                        return;
+                    shown = box.Text + ": " + Get<string>(box, "msgbox_text");
+                    box.Invoke(new MethodInvoker(box.Close));
+                };
+                timer.Start();
+                action();
+                Wait(() => shown != null);
+            }
+            return shown;
+        }
+
+        /// <summary>Starts the main window on the working folder's library.xml and selects its book.</summary>
+        private static MainForm MainWindow()
+        {
+            File.WriteAllText("folders.dir", "");
+            MainForm main = new MainForm();
+            main.Show();
+            ListView view = Get<ListView>(main, "viewEbooks");
+            Wait(() => view.Items.Count == 1);
+            view.Items[0].Selected = true;
+            return main;
+        }
+
+        private static void Call(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
         }
 
         /// <summary>Opens the search window on the book and waits for the first page.</summary>
@@ -115,12 +144,19 @@ namespace eLibrary.Tests
             DBResult hit = book.getMetadata().getDBInfo();
             Assert.DoesNotContain("", new[] { hit.title, hit.authors, hit.publisher, hit.isbn, hit.summary, hit.physical_description });
 
+            // Saved, read back by the main window at its start, and given a cover there.
             Assert.True(lib.saveToXML("library.xml"));
-            LibApp saved = new LibApp();
-            Assert.True(saved.restoreLibrary("library.xml"));
-            DBResult stored = saved.getLibrary()[0].getMetadata().getDBInfo();
-            Assert.Equal(new[] { hit.db, hit.isbn, hit.title, hit.authors, hit.summary },
-                new[] { stored.db, stored.isbn, stored.title, stored.authors, stored.summary });
+            using (MainForm main = MainWindow())
+            {
+                book = Program.appData.getLibrary()[0];
+                DBResult stored = book.getMetadata().getDBInfo();
+                Assert.Equal(new[] { hit.db, hit.isbn, hit.title, hit.authors, hit.summary },
+                    new[] { stored.db, stored.isbn, stored.title, stored.authors, stored.summary });
+                stored.imageURL = "";
+                Call(main, "retrieveBookCoverFromInternetToolStripMenuItem_Click");
+                Wait(() => stored.imageURL.Length > 0);
+                Assert.NotEmpty(new WebClient().DownloadData(stored.imageURL));
+            }
 
             using (BooKInfoForm info = new BooKInfoForm(book))
             {
@@ -150,9 +186,10 @@ namespace eLibrary.Tests
                 Wait(() => Get<Label>(form, "lblPage").Text == "No book found");
                 Assert.Empty(Get<ListView>(form, "lstResults").Items);
             }
-            using (DBForm form = Search(book, DBChoiceForm.AMAZON, ""))
+            DBForm amazon = null;
+            Assert.StartsWith("Error: System.ArgumentOutOfRangeException", MessageBoxOf(() => amazon = Search(book, DBChoiceForm.AMAZON, "")));
+            using (DBForm form = amazon)
             {
-                Assert.StartsWith("Error: System.ArgumentOutOfRangeException", CloseMessageBox());
                 Wait(() => Get<Label>(form, "lblPage").Text == "No book found");
             }
         }
@@ -160,15 +197,19 @@ namespace eLibrary.Tests
         [Fact]
         public void ServerDownShowsTheErrors()
         {
-            Ebook book = Library("Programming").getLibrary()[0];
+            LibApp lib = Library("Programming");
+            Ebook book = lib.getLibrary()[0];
             server.Dispose();
             try
             {
-                using (DBForm form = Search(book, DBChoiceForm.ISBNDB, null))
+                DBForm isbndb = null;
+                Assert.StartsWith("Error while connecting: System.Net.WebException",
+                    MessageBoxOf(() => isbndb = Search(book, DBChoiceForm.ISBNDB, null)));
+                using (DBForm form = isbndb)
                 {
-                    Assert.StartsWith("Error while connecting: System.Net.WebException", CloseMessageBox());
                     Wait(() => Get<Label>(form, "lblPage").Text == "No book found");
                 }
+
                 DBResult res = new DBResult();
                 res.isbn = "0000000000";
                 book.getMetadata().setDBInfo(res);
@@ -176,6 +217,12 @@ namespace eLibrary.Tests
                 {
                     info.Show();
                     Wait(() => Get<TextBox>(info, "txtInfo").Text.StartsWith("Unable to reach the server"));
+                }
+                Assert.True(lib.saveToXML("library.xml"));
+                using (MainForm main = MainWindow())
+                {
+                    Assert.StartsWith("Error: Unable to reach the server",
+                        MessageBoxOf(() => Call(main, "retrieveBookCoverFromInternetToolStripMenuItem_Click")));
                 }
             }
             finally
