@@ -24,11 +24,11 @@ namespace eLibrary
                 + (copyright != null ? "\r\n" + copyright.Copyright : "")
                 + (description != null ? "\r\n\r\n" + description.Description : "");
             text.Location = new Point(16, 16);
-            text.Size = new Size(288, 96);
+            text.Size = new Size(288, 64);
 
             Button ok = new Button();
             ok.Text = "OK";
-            ok.Location = new Point(229, 120);
+            ok.Location = new Point(229, 88);
             ok.DialogResult = DialogResult.OK;
 
             this.Controls.Add(text);
@@ -36,7 +36,7 @@ namespace eLibrary
             this.AcceptButton = ok;
             this.CancelButton = ok;
             this.Text = "About " + title;
-            this.ClientSize = new Size(320, 156);
+            this.ClientSize = new Size(320, 124);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

@@ -23,7 +23,7 @@ namespace eLibrary
             text.Select(0, 0);
             this.Controls.Add(text);
             this.Text = "eLibrary Help";
-            this.ClientSize = new Size(680, 520);
+            this.ClientSize = new Size(720, 520);
         }
     }
 }
