@@ -15,6 +15,17 @@ namespace eLibrary.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>
+        /// Mono writes a setting still at its default as an empty value, which reads back as
+        /// another value (an empty colour); setting each one to itself first writes it as it is.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsProperty p in Properties)
+                this[p.Name] = this[p.Name];
+            base.Save();
+        }
+
         [UserScopedSetting, DefaultSettingValue("800, 600")]
         public Size FrameSize
         {
