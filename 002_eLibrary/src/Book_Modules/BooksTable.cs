@@ -53,7 +53,8 @@ namespace eLibrary.Book_Modules
                 Columns.Add("Publisher", typeof(string)).DefaultValue = string.Empty;
                 Columns.Add("PublishDate", typeof(DateTime));
                 Columns.Add("Description", typeof(string)).DefaultValue = string.Empty;
-                Columns.Add("CoverImage", typeof(Image));
+                // An empty picture until a cover is fetched: Mono's image cell cannot show DBNull.
+                Columns.Add("CoverImage", typeof(Bitmap)).DefaultValue = new Bitmap(1, 1);
                 Columns.Add("ImageTempPath", typeof(string)).DefaultValue = string.Empty;
             }
 

@@ -127,7 +127,7 @@ namespace eLibrary.Book_Modules
             {
                 if (strMerged.Length > 0) strMerged += '\n';
                 strMerged += thisRow.Cells["Files"].Value;
-                dataGridViewBooks.Rows.Remove(thisRow);
+                ((System.Data.DataRowView)thisRow.DataBoundItem).Row.Delete();
             }
             // Accept changes to remove all red X markings.
             myBooksTable.AcceptChanges();
@@ -154,7 +154,7 @@ namespace eLibrary.Book_Modules
             foreach (DataGridViewRow thisRow in dataGridViewBooks.SelectedRows)
             {
                 string[] strFiles = thisRow.Cells["Files"].Value.ToString().Split('\n');
-                dataGridViewBooks.Rows.Remove(thisRow);
+                ((System.Data.DataRowView)thisRow.DataBoundItem).Row.Delete();
 
                 foreach (string file in strFiles)
                 {
@@ -528,7 +528,7 @@ namespace eLibrary.Book_Modules
 
             foreach (DataGridViewRow thisRow in dataGridViewBooks.SelectedRows)
             {
-                dataGridViewBooks.Rows.Remove(thisRow);
+                ((System.Data.DataRowView)thisRow.DataBoundItem).Row.Delete();
             }
             // Accept changes to remove all red X markings.
             myBooksTable.AcceptChanges();

@@ -771,6 +771,7 @@ namespace eLibrary.Book_Modules
 				{
 					DialogResult res = MessageBox.Show(this, Strings.Language.m_ResourceManager.GetString("The new ISBN already exists"), 
 													   Strings.Language.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					e.Page = wizardPageLoadFiles;
 				}
 				else
 				{
