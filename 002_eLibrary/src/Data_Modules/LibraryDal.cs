@@ -47,12 +47,13 @@ namespace eLibrary.Data_Modules
         }
 
         /// <summary>
-        /// The connection is closed only when the finalizer runs.
+        /// The connection is closed only when the finalizer runs; the connection's own finalizer
+        /// may have disposed it already, and Close then throws.
         /// </summary>
         ~LibraryDal()
         {
             if (mDBcon != null)
-                mDBcon.Close();
+                try { mDBcon.Close(); } catch (ObjectDisposedException) { }
         }
 
 
@@ -186,8 +187,8 @@ namespace eLibrary.Data_Modules
 
 
         /// <summary>
-        /// Removes the book, its tags and its paths. A failed thumbnail delete is only traced, so
-        /// the database rows are still gone.
+        /// Removes the book, its tags, its paths and its authors. A failed thumbnail delete is only
+        /// traced, so the database rows are still gone.
         /// </summary>
         public void DeleteBook(string ISBN)
         {
@@ -201,6 +202,9 @@ namespace eLibrary.Data_Modules
             cmd.ExecuteNonQuery();
 
             cmd.CommandText = "DELETE FROM paths WHERE ISBN=@ISBN";
+            cmd.ExecuteNonQuery();
+
+            cmd.CommandText = "DELETE FROM authors WHERE ISBN=@ISBN";
             cmd.ExecuteNonQuery();
 
             if (File.Exists(SettingsDal.Settings.Library.CoverImageThumbsPath + ISBN + ".jpg"))
@@ -543,7 +547,7 @@ namespace eLibrary.Data_Modules
                 cmd.ExecuteNonQuery();
 
                 cmd.CommandText = "UPDATE paths SET IsDefault=@False";
-                cmd.Parameters.Add(new SQLiteParameter("@FALSE", false));
+                cmd.Parameters.Add(new SQLiteParameter("@False", false));
                 cmd.ExecuteNonQuery();
 
                 //
