@@ -1,4 +1,9 @@
+using System;
+using System.ComponentModel;
 using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace eLibrary.Tests
@@ -8,6 +13,46 @@ namespace eLibrary.Tests
         static string Data(string name)
         {
             return Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "data", name);
+        }
+
+        /// <summary>
+        /// Selecting a book in the main window reads its contents: a CHM's at once, a PDF's on the
+        /// background worker while the scanning window is shown.
+        /// </summary>
+        [Fact]
+        public void SelectingABookInTheMainWindowFillsItsContents()
+        {
+            using (TempFolder dir = new TempFolder())
+            {
+                File.Copy(Data("toc.pdf"), "a.pdf");
+                File.Copy(Data("toc.chm"), "b.chm");
+                File.Copy(Data("notoc.pdf"), "c.pdf");
+                File.WriteAllText("folders.dir", dir.Path);
+                Program.appData = new LibApp();
+                Program.appData.restoreDirectories("folders.dir");
+                Program.appData.scanCollection(null);
+                Program.appData.saveToXML("library.xml");
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                MainForm f = new MainForm();
+                f.Show();
+                ListView list = (ListView)typeof(MainForm).GetField("viewEbooks", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                BackgroundWorker worker = (BackgroundWorker)typeof(MainForm).GetField("tocBgWorker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                foreach (ListViewItem item in list.Items)
+                {
+                    list.SelectedItems.Clear();
+                    item.Selected = true;
+                    DateTime end = DateTime.Now.AddSeconds(20);
+                    while ((worker.IsBusy || !Program.appData.getEbookFromPath(item.SubItems[3].Text).getMetadata().hasToc()) && DateTime.Now < end)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(10);
+                    }
+                }
+                Assert.Contains("<topic>Section 1.2</topic>", Program.appData.getEbookFromPath(Path.Combine(dir.Path, "a.pdf")).getMetadata().getToc());
+                Assert.Contains("<topic>Section 1.2</topic>", Program.appData.getEbookFromPath(Path.Combine(dir.Path, "b.chm")).getMetadata().getToc());
+                Assert.Equal("", Program.appData.getEbookFromPath(Path.Combine(dir.Path, "c.pdf")).getMetadata().getToc());
+                f.Dispose();
+            }
         }
 
         [Fact]
