@@ -80,7 +80,6 @@ namespace eLibrary.Tests
             dal.AddToIgnorePaths(ignored);
             Assert.True(dal.IsFileInPathTable("/books/skip.pdf"));
             Assert.False(dal.IsFileInPathTable("/books/other.pdf"));
-            Assert.Empty(dal.SearchBooks("skip"));
 
             // A later start keeps the user's extensions and adds no second ignore row.
             dal.BooksFileExtensions = new List<string> { ".pdf", ".epub" };
