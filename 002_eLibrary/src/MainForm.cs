@@ -76,6 +76,7 @@ namespace eLibrary
            
 
             this.progFrm = new ScanProgressForm();
+            this.tocFrm = new TocScanningForm();
 
         }
         public void applyPreferences()
@@ -560,6 +561,12 @@ namespace eLibrary
 
                             this.Cursor = prev;
                         }
+                        else if (!tocBgWorker.IsBusy)
+                        {
+                            progressBar.Visible = true;
+                            tocFrm.Show(this);
+                            tocBgWorker.RunWorkerAsync(bookRef);
+                        }
 
 
                     }
@@ -652,6 +659,7 @@ namespace eLibrary
               this.viewType = DISPLAY_TYPE.ALL;
 
               this.updateEbooksView();
+              this.updateAutocompleteList();
             }
 
 
@@ -1076,6 +1084,7 @@ namespace eLibrary
 
 
             updateEbooksView();
+            updateAutocompleteList();
         }
 
         private void MainForm_LocationChanged(object sender, EventArgs e)
