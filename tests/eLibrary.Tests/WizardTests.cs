@@ -245,7 +245,8 @@ namespace eLibrary.Tests
         [Fact]
         public void ImportWizardAddsByHandUnderARandomIsbn()
         {
-            frmImportBookInfo form = Wizard(frmImportBookInfo.WizardModeEnum.FirstTimeImportByUser, null, MakeFile("notes.txt"));
+            string file = MakeFile("notes.txt");
+            frmImportBookInfo form = Wizard(frmImportBookInfo.WizardModeEnum.FirstTimeImportByUser, null, file);
             Next(form, 2);
             Assert.True(Showing(form, "wizardPageLoadFiles"));   // no ISBN: refused
             Assert.Contains(Messages, m => m.Contains("must have an ISBN"));
@@ -263,6 +264,7 @@ namespace eLibrary.Tests
             DbBook book = dal.GetBookByISBN(isbn);
             Assert.Equal("My Notes", book.Title);
             Assert.Equal("Me", book.Authors);
+            Assert.Equal(file, book.Paths.Single().File);
         }
 
         [Fact]

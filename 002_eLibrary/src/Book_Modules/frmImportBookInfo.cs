@@ -490,6 +490,7 @@ namespace eLibrary.Book_Modules
 		private void wizardPageDownloadInfo_CloseFromNext(object sender, WizardControl.PageEventArgs e)
 		{
 			// Fill the book list
+			BookInfo.Paths.Clear();
 			foreach (string t_path in listBoxFiles.Items)
 			{
 				DataObjects.DbPath oNewPath = new DataObjects.DbPath();
