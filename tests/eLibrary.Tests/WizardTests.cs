@@ -268,6 +268,23 @@ namespace eLibrary.Tests
         }
 
         [Fact]
+        public void ImportWizardStoresABookWhoseIsbnIsTakenUnderAFreeOne()
+        {
+            AddBook("XXX_7", "First");
+            frmImportBookInfo form = Wizard(frmImportBookInfo.WizardModeEnum.FirstTimeImportByUser, null, MakeFile("second.pdf"));
+            Next(form);
+            Control<TextBox>(form, "txtISBN").Text = "XXX_7";
+            Next(form, 2);
+            Control<TextBox>(form, "txtTitle").Text = "Second";
+            Answer = "No";
+            Next(form);
+
+            Assert.Contains(Messages, m => m.Contains("already exists"));
+            Assert.Equal("First", dal.GetBookByISBN("XXX_7").Title);
+            Assert.StartsWith("XXX_7_", dal.GetAllBooks().Single(b => b.Title == "Second").ISBN);
+        }
+
+        [Fact]
         public void ImportWizardUpdatesOnlyTheChosenFieldsOfABook()
         {
             string file = MakeFile("regex.pdf");

@@ -548,6 +548,7 @@ namespace eLibrary.Book_Modules
 						}
 
 						BookInfo.ISBN = NewISBN;
+						txtISBN.Text = NewISBN;
 						InsertNewBook();
                         UpdateNotifierManager.ReportBooksUpdated(BookInfo);
 					}
