@@ -27,6 +27,7 @@ namespace eLibrary.Tests
         protected FileDialog PickDialog;
         protected List<string> Messages = new List<string>();
         private System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+        private Form[] formsBefore = Application.OpenForms.Cast<Form>().ToArray();
 
         protected FormTestBase()
         {
@@ -108,7 +109,7 @@ namespace eLibrary.Tests
         public virtual void Dispose()
         {
             timer.Stop();
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+            foreach (Form f in Application.OpenForms.Cast<Form>().Except(formsBefore).ToArray())
                 f.Dispose();
             SynchronizationContext.SetSynchronizationContext(null);
             folder.Dispose();
