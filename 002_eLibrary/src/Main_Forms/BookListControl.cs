@@ -7,8 +7,7 @@ using System.Diagnostics;
 using System.Drawing;
 
 using System.Data;
-using eLibrary.DataObjects;
-using eLibrary.DLLs;
+using DataObjects;
 
 namespace eLibrary.Main_Forms
 {

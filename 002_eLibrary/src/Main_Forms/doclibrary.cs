@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DataAccessLayer;
 using eLibrary.Data_Modules;
-using eLibrary.Media_Players;
 using eLibrary.Strings;
 using eLibrary.Tags_Modules;
 using DataObjects;
@@ -292,7 +290,7 @@ namespace eLibrary.Main_Forms
             this.navigationPanePagePublisher = new eLibrary.Display_Modules.NavigationPanePage();
             this.listBoxPublishers = new System.Windows.Forms.ListBox();
             this.libraryHeader = new eLibrary.LibraryHeader(this.components);
-            this.libraryListView = new eLibrary.BookListControl();
+            this.libraryListView = new eLibrary.Main_Forms.BookListControl();
             this.splitHorizontal.Panel1.SuspendLayout();
             this.splitHorizontal.Panel2.SuspendLayout();
             this.splitHorizontal.SuspendLayout();
@@ -482,7 +480,7 @@ namespace eLibrary.Main_Forms
             this.libraryListView.Books = null;
             this.libraryListView.CanDragBooks = false;
             this.libraryListView.CanDropBooks = false;
-            this.libraryListView.ContextMenuToUse = eLibrary.BookListControl.ContextMenuMode.LibaryMenu;
+            this.libraryListView.ContextMenuToUse = eLibrary.Main_Forms.BookListControl.ContextMenuMode.LibaryMenu;
             this.libraryListView.Location = new System.Drawing.Point(0, 24);
             this.libraryListView.Name = "libraryListView";
             this.libraryListView.Size = new System.Drawing.Size(606, 605);
