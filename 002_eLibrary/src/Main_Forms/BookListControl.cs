@@ -173,7 +173,7 @@ namespace eLibrary.Main_Forms
                 libraryListView.Columns.Add("> " + Strings.Language.m_ResourceManager.GetString("BookListControl_Coloumn_Title"), 350);
                 libraryListView.Columns.Add(Strings.Language.m_ResourceManager.GetString("BookListControl_Coloumn_Author"), 200);
                 libraryListView.Columns.Add(Strings.Language.m_ResourceManager.GetString("BookListControl_Coloumn_Publisher"), 100);
-                libraryListView.Columns.Add(Strings.Language.m_ResourceManager.GetString("Publish Date"), 100);
+                libraryListView.Columns.Add(Strings.Language.m_ResourceManager.GetString("Publish_Date"), 100);
             }
             catch
             {
@@ -889,6 +889,8 @@ namespace eLibrary.Main_Forms
                     }
                 }//end if selected > 0
             }
+            // The loops above take in Remove Tag (index 5); with no tag shown it stays disabled.
+            if (_CurrentTag == string.Empty) toolStripMenuItemRemoveTag.Enabled = false;
         }
 
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using eLibrary.Data_Modules;
+using SettingsDal = eLibrary.Data_Modules.SettingsDal;
 using eLibrary.Strings;
 using eLibrary.Tags_Modules;
 using DataObjects;
@@ -45,8 +46,9 @@ namespace eLibrary.Main_Forms
             treeViewTags.CanDropBooks = true;
             treeViewTags.ShowCheckBoxes = false;
 
-            // The relative path resolves against the process working directory; if the file is
-            // missing or unreadable the constructor throws and the window is never created.
+            // The relative path resolves against the process working directory; a missing file is
+            // first written with the default tags.
+            TagsDal.CreateFirstTimeXmlTags();
             TextReader tmpReader=new StreamReader("TagsTree.xml");
             string tmpString=tmpReader.ReadToEnd();
             tmpReader.Close();
