@@ -659,6 +659,7 @@ namespace eLibrary
               this.viewType = DISPLAY_TYPE.ALL;
 
               this.updateEbooksView();
+              this.updateAutocompleteList();
             }
 
 
@@ -1083,6 +1084,7 @@ namespace eLibrary
 
 
             updateEbooksView();
+            updateAutocompleteList();
         }
 
         private void MainForm_LocationChanged(object sender, EventArgs e)
