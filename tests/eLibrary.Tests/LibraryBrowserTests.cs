@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -210,13 +209,6 @@ namespace eLibrary.Tests
             list.libraryListView_ColumnClick(view, new ColumnClickEventArgs(1));
             Assert.Equal("< Author", view.Columns[1].Text);
             Assert.Equal("Monet", view.Items[0].SubItems[1].Text);
-
-            Control split = Get<Control>(doc, "splitHorizontal");
-            using (Bitmap shot = new Bitmap(split.Width, split.Height))
-            {
-                split.DrawToBitmap(shot, new Rectangle(Point.Empty, split.Size));
-                shot.Save("/tmp/issue8-doclibrary.png");
-            }
         }
     }
 }
