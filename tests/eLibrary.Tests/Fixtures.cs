@@ -33,7 +33,7 @@ namespace eLibrary.Tests
             probe.Start();
             Port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CatalogueServer.exe");
+            string exe = Path.Combine(TempFolder.TestDir, "CatalogueServer.exe");
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + Port + " " + latestVersion);
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
@@ -59,6 +59,11 @@ namespace eLibrary.Tests
     /// </summary>
     public class TempFolder : IDisposable
     {
+        /// <summary>
+        /// The folder of the tests' assembly, with its data/ and the stand-in.
+        /// </summary>
+        public static readonly string TestDir = System.IO.Path.GetDirectoryName(typeof(TempFolder).Assembly.Location);
+
         public string Path;
         private string previous;
 

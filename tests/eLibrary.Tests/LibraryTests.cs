@@ -17,7 +17,7 @@ namespace eLibrary.Tests
     {
         static string Data(string name)
         {
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
+            return Path.Combine(TempFolder.TestDir, "data", name);
         }
 
         /// <summary>

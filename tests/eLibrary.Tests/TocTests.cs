@@ -12,7 +12,7 @@ namespace eLibrary.Tests
     {
         static string Data(string name)
         {
-            return Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "data", name);
+            return Path.Combine(TempFolder.TestDir, "data", name);
         }
 
         /// <summary>
