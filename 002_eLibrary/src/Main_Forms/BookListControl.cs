@@ -173,7 +173,7 @@ namespace eLibrary.Main_Forms
                 libraryListView.Columns.Add("> " + Strings.Language.m_ResourceManager.GetString("BookListControl_Coloumn_Title"), 350);
                 libraryListView.Columns.Add(Strings.Language.m_ResourceManager.GetString("BookListControl_Coloumn_Author"), 200);
                 libraryListView.Columns.Add(Strings.Language.m_ResourceManager.GetString("BookListControl_Coloumn_Publisher"), 100);
-                libraryListView.Columns.Add(Strings.Language.m_ResourceManager.GetString("Publish_Date"), 100);
+                libraryListView.Columns.Add(Strings.Language.m_ResourceManager.GetString("Publish Date"), 100);
             }
             catch
             {
