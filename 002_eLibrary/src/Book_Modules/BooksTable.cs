@@ -87,11 +87,6 @@ namespace eLibrary.Book_Modules
             {
                 return typeof(BooksRow);
             }
-
-            protected override DataTable CreateInstance()
-            {
-                return new BooksDataTable();
-            }
         }
 
         public class TagsDataTable : DataTable
@@ -116,11 +111,6 @@ namespace eLibrary.Book_Modules
             protected override Type GetRowType()
             {
                 return typeof(TagsRow);
-            }
-
-            protected override DataTable CreateInstance()
-            {
-                return new TagsDataTable();
             }
         }
 
@@ -228,12 +218,6 @@ namespace eLibrary.Book_Modules
             internal TagsRow(DataRowBuilder builder)
                 : base(builder)
             {
-            }
-
-            public string ISBN
-            {
-                get { return (string)this["ISBN"]; }
-                set { this["ISBN"] = value; }
             }
 
             public string Tag
