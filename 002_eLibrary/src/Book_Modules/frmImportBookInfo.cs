@@ -554,8 +554,9 @@ namespace eLibrary.Book_Modules
 					}
 					else if (dlgResult == DialogResult.Cancel)
 					{
-                        // Returning before DialogResult is set leaves the wizard open, so the user
-                        // can change the ISBN or cancel.
+                        // Staying on this page leaves the wizard open, so the user can change the
+                        // ISBN or cancel.
+                        e.Page = wizardPageDownloadInfo;
                         return;
 					}
 				}
