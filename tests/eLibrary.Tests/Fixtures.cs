@@ -33,15 +33,16 @@ namespace eLibrary.Tests
             probe.Start();
             Port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CatalogueServer.exe");
+            string exe = Path.Combine(TempFolder.TestDir, "CatalogueServer.exe");
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + Port + " " + latestVersion);
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
+            psi.RedirectStandardError = true;
             server = Process.Start(psi);
             string line = server.StandardOutput.ReadLine();
             Assert.Contains("listening", line);
-            server.OutputDataReceived += delegate { };
-            server.BeginOutputReadLine();
+            StreamReader output = server.StandardOutput;
+            new System.Threading.Thread(delegate () { output.ReadToEnd(); }) { IsBackground = true }.Start();
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port);
         }
 
@@ -58,6 +59,11 @@ namespace eLibrary.Tests
     /// </summary>
     public class TempFolder : IDisposable
     {
+        /// <summary>
+        /// The folder of the tests' assembly, with its data/ and the stand-in.
+        /// </summary>
+        public static readonly string TestDir = System.IO.Path.GetDirectoryName(typeof(TempFolder).Assembly.Location);
+
         public string Path;
         private string previous;
 
