@@ -490,6 +490,7 @@ namespace eLibrary.Book_Modules
 		private void wizardPageDownloadInfo_CloseFromNext(object sender, WizardControl.PageEventArgs e)
 		{
 			// Fill the book list
+			BookInfo.Paths.Clear();
 			foreach (string t_path in listBoxFiles.Items)
 			{
 				DataObjects.DbPath oNewPath = new DataObjects.DbPath();
@@ -547,13 +548,15 @@ namespace eLibrary.Book_Modules
 						}
 
 						BookInfo.ISBN = NewISBN;
+						txtISBN.Text = NewISBN;
 						InsertNewBook();
                         UpdateNotifierManager.ReportBooksUpdated(BookInfo);
 					}
 					else if (dlgResult == DialogResult.Cancel)
 					{
-                        // Returning before DialogResult is set leaves the wizard open, so the user
-                        // can change the ISBN or cancel.
+                        // Staying on this page leaves the wizard open, so the user can change the
+                        // ISBN or cancel.
+                        e.Page = wizardPageDownloadInfo;
                         return;
 					}
 				}
@@ -771,6 +774,7 @@ namespace eLibrary.Book_Modules
 				{
 					DialogResult res = MessageBox.Show(this, Strings.Language.m_ResourceManager.GetString("The new ISBN already exists"), 
 													   Strings.Language.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					e.Page = wizardPageLoadFiles;
 				}
 				else
 				{

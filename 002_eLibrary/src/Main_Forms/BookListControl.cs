@@ -7,8 +7,7 @@ using System.Diagnostics;
 using System.Drawing;
 
 using System.Data;
-using eLibrary.DataObjects;
-using eLibrary.DLLs;
+using DataObjects;
 
 namespace eLibrary.Main_Forms
 {
@@ -890,6 +889,8 @@ namespace eLibrary.Main_Forms
                     }
                 }//end if selected > 0
             }
+            // The loops above take in Remove Tag (index 5); with no tag shown it stays disabled.
+            if (_CurrentTag == string.Empty) toolStripMenuItemRemoveTag.Enabled = false;
         }
 
 

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DataAccessLayer;
 using eLibrary.Data_Modules;
-using eLibrary.Media_Players;
+using SettingsDal = eLibrary.Data_Modules.SettingsDal;
 using eLibrary.Strings;
 using eLibrary.Tags_Modules;
 using DataObjects;
@@ -47,8 +46,9 @@ namespace eLibrary.Main_Forms
             treeViewTags.CanDropBooks = true;
             treeViewTags.ShowCheckBoxes = false;
 
-            // The relative path resolves against the process working directory; if the file is
-            // missing or unreadable the constructor throws and the window is never created.
+            // The relative path resolves against the process working directory; a missing file is
+            // first written with the default tags.
+            TagsDal.CreateFirstTimeXmlTags();
             TextReader tmpReader=new StreamReader("TagsTree.xml");
             string tmpString=tmpReader.ReadToEnd();
             tmpReader.Close();
@@ -292,7 +292,7 @@ namespace eLibrary.Main_Forms
             this.navigationPanePagePublisher = new eLibrary.Display_Modules.NavigationPanePage();
             this.listBoxPublishers = new System.Windows.Forms.ListBox();
             this.libraryHeader = new eLibrary.LibraryHeader(this.components);
-            this.libraryListView = new eLibrary.BookListControl();
+            this.libraryListView = new eLibrary.Main_Forms.BookListControl();
             this.splitHorizontal.Panel1.SuspendLayout();
             this.splitHorizontal.Panel2.SuspendLayout();
             this.splitHorizontal.SuspendLayout();
@@ -482,7 +482,7 @@ namespace eLibrary.Main_Forms
             this.libraryListView.Books = null;
             this.libraryListView.CanDragBooks = false;
             this.libraryListView.CanDropBooks = false;
-            this.libraryListView.ContextMenuToUse = eLibrary.BookListControl.ContextMenuMode.LibaryMenu;
+            this.libraryListView.ContextMenuToUse = eLibrary.Main_Forms.BookListControl.ContextMenuMode.LibaryMenu;
             this.libraryListView.Location = new System.Drawing.Point(0, 24);
             this.libraryListView.Name = "libraryListView";
             this.libraryListView.Size = new System.Drawing.Size(606, 605);
