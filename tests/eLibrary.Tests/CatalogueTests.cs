@@ -31,7 +31,7 @@ namespace eLibrary.Tests
         private LibApp Library(string title)
         {
             string path = Path.Combine(dir.Path, title + ".pdf");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "notoc.pdf"), path);
+            File.Copy(Path.Combine(TempFolder.TestDir, "data", "notoc.pdf"), path);
             File.WriteAllText("library.xml", "<library><ebook><path>" + path + "</path><metadata></metadata></ebook></library>");
             LibApp lib = new LibApp();
             Assert.True(lib.restoreLibrary("library.xml"));
