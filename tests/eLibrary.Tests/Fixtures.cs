@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -10,7 +9,7 @@ using Xunit;
 namespace eLibrary.Tests
 {
     /// <summary>
-    /// Starts the catalogue stand-in (stubs/CatalogueServer) on a free port of 127.0.0.1 and makes it
+    /// Starts the catalogue stand-in (stubs/CatalogueServer) on a free port of 127.0.0.1 (port 0: it picks one) and makes it
     /// the proxy of every web request, as http_proxy does for the program.
     /// </summary>
     public class CatalogueFixture : IDisposable
@@ -29,18 +28,15 @@ namespace eLibrary.Tests
         public void Start(string latestVersion)
         {
             Dispose();
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
             string exe = Path.Combine(TempFolder.TestDir, "CatalogueServer.exe");
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + Port + " " + latestVersion);
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" 0 " + latestVersion);
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
             psi.RedirectStandardError = true;
             server = Process.Start(psi);
             string line = server.StandardOutput.ReadLine();
             Assert.Contains("listening", line);
+            Port = int.Parse(line.Substring(line.LastIndexOf(':') + 1));
             StreamReader output = server.StandardOutput;
             new System.Threading.Thread(delegate () { output.ReadToEnd(); }) { IsBackground = true }.Start();
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port);
