@@ -19,6 +19,9 @@ namespace eLibrary.Tests
         public OptionsTests(CatalogueFixture catalogue)
         {
             this.catalogue = catalogue;
+            // Mono's WindowsFormsSynchronizationContext posts to a control made by the first thread
+            // that uses the type: that must be the tests' own thread, not the UI threads started here.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(WindowsFormsSynchronizationContext).TypeHandle);
         }
 
         static T Field<T>(object o, string name)
