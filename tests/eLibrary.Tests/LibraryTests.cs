@@ -105,6 +105,17 @@ namespace eLibrary.Tests
             return f;
         }
 
+        /// <summary>
+        /// Starts the main window on a saved library of the scanned books folder.
+        /// </summary>
+        static MainForm StartWithBooks(string books)
+        {
+            NewLibrary(books).scanCollection(null);
+            File.WriteAllText("folders.dir", books);
+            Program.appData.saveToXML("library.xml");
+            return StartMainForm();
+        }
+
         static List<string[]> Rows(MainForm f)
         {
             List<string[]> rows = new List<string[]>();
@@ -182,10 +193,7 @@ namespace eLibrary.Tests
         {
             using (TempFolder dir = new TempFolder())
             {
-                NewLibrary(MakeBooks(dir.Path)).scanCollection(null);
-                File.WriteAllText("folders.dir", "");
-                Program.appData.saveToXML("library.xml");
-                MainForm f = StartMainForm();
+                MainForm f = StartWithBooks(MakeBooks(dir.Path));
                 TextBox search = Field<TextBox>(f, "txtQuickSearch");
 
                 search.Text = "PROG c";
@@ -207,10 +215,7 @@ namespace eLibrary.Tests
             using (TempFolder dir = new TempFolder())
             {
                 string books = MakeBooks(dir.Path);
-                NewLibrary(books).scanCollection(null);
-                File.WriteAllText("folders.dir", books);
-                Program.appData.saveToXML("library.xml");
-                MainForm f = StartMainForm();
+                MainForm f = StartWithBooks(books);
                 ListView list = Field<ListView>(f, "viewEbooks");
                 string sharp = Path.Combine(books, "Learning C Sharp.pdf");
                 string guide = Path.Combine(books, "Windows Forms Guide.chm");
@@ -239,10 +244,7 @@ namespace eLibrary.Tests
         {
             using (TempFolder dir = new TempFolder())
             {
-                NewLibrary(MakeBooks(dir.Path)).scanCollection(null);
-                File.WriteAllText("folders.dir", "");
-                Program.appData.saveToXML("library.xml");
-                MainForm f = StartMainForm();
+                MainForm f = StartWithBooks(MakeBooks(dir.Path));
                 using (Answer yes = new Answer("Warning", "Yes"))
                 {
                     Call(f, "clearLibraryToolStripMenuItem_Click");
