@@ -110,6 +110,9 @@ namespace eLibrary
 			if(s.Equals("go") || s.Equals("gb"))
 				return 1073741824;
 
+			if(s.Equals("o") || s.Equals("b"))
+				return 1;
+
 			// Units are matched case-insensitively. Any other unit gives 0, so that item sorts as
 			// zero bytes.
 			return 0;

@@ -189,6 +189,22 @@ namespace eLibrary.Tests
         }
 
         [Fact]
+        public void SizeColumnSortsByTheRealSizeWithBytesBelowKilobytes()
+        {
+            List<ListViewItem> items = new List<ListViewItem>();
+            foreach (long size in new long[] { 845, 1536, 373, 3145728, 2000, 12 })
+                items.Add(new ListViewItem(new string[] { "", "", MainForm.humanReadable(size) }));
+            List<string> order = new List<string>();
+
+            items.Sort(new ListViewItemComparer(2, true).Compare);
+            items.ForEach(i => order.Add(i.SubItems[2].Text));
+            Assert.Equal("12 o; 373 o; 845 o; 1.50 Ko; 1.95 Ko; 3.00 Mo", string.Join("; ", order));
+            items.Sort(new ListViewItemComparer(2, false).Compare);
+            Assert.Equal("3.00 Mo", items[0].SubItems[2].Text);
+            Assert.Equal("12 o", items[5].SubItems[2].Text);
+        }
+
+        [Fact]
         public void QuickSearchListsTheBooksHavingEveryWord()
         {
             using (TempFolder dir = new TempFolder())

@@ -327,6 +327,24 @@ namespace eLibrary.Tests
         }
 
         [Fact]
+        public void ImportWizardChangesTheIsbnOfABookWithoutACover()
+        {
+            string file = MakeFile("mine.pdf");
+            AddBook("XXX_1", "Mine", file);
+            dal.AddTagForBook("Fiction", "XXX_1");
+            Directory.CreateDirectory("thumbs");
+
+            frmImportBookInfo form = Wizard(frmImportBookInfo.WizardModeEnum.IsbnChanged, dal.GetBookByISBN("XXX_1"));
+            Control<TextBox>(form, "txtISBN").Text = "XXX_3";
+            Next(form);
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            DbBook book = dal.GetBookByISBN("XXX_3", true);
+            Assert.Equal(file, book.Paths.Single().File);
+            Assert.Equal(2, book.AuthorsList.Count());
+            Assert.Equal("Fiction", book.Tags.Single().Label);
+        }
+
+        [Fact]
         public void ImportWizardGuessesTheIsbnFromTheFiles()
         {
             frmImportBookInfo form = Wizard(frmImportBookInfo.WizardModeEnum.FirstTimeImportByUser, null, MakeFile("zzz qqq.pdf"));

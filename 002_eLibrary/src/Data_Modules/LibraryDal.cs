@@ -332,9 +332,9 @@ namespace eLibrary.Data_Modules
         }
    
         /// <summary>
-        /// Renames the ISBN in all four tables and then moves the thumbnail. File.Move throws if
-        /// the old thumbnail is missing or the new name already exists, and by then the tables are
-        /// already updated.
+        /// Renames the ISBN in all four tables and then moves the thumbnail, if the book has one.
+        /// File.Move throws if the new name already exists, and by then the tables are already
+        /// updated.
         /// </summary>
         public void ReplaceBookISBN(string OldISBN, string NewISBN)
         {
@@ -355,7 +355,8 @@ namespace eLibrary.Data_Modules
             cmd.CommandText = "UPDATE authors SET ISBN=@NewISBN where ISBN=@OldISBN";
             cmd.ExecuteNonQuery();
 
-            File.Move(System.IO.Path.Combine(SettingsDal.Settings.Library.CoverImageThumbsPath, OldISBN + ".jpg"),
+            if (File.Exists(System.IO.Path.Combine(SettingsDal.Settings.Library.CoverImageThumbsPath, OldISBN + ".jpg")))
+                File.Move(System.IO.Path.Combine(SettingsDal.Settings.Library.CoverImageThumbsPath, OldISBN + ".jpg"),
                 System.IO.Path.Combine(SettingsDal.Settings.Library.CoverImageThumbsPath,NewISBN + ".jpg"));
 
         }
