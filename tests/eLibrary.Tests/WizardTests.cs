@@ -148,6 +148,7 @@ namespace eLibrary.Tests
             for (int i = 0; i < 2; i++)   // the second browse finds every file listed already
             {
                 PickDialog = (FileDialog)Field(form, "openFileDialog1");
+                PickDialog.InitialDirectory = folder.Path;   // else Mono opens the last folder, deleted with its test
                 FilesToPick = files;
                 Call(form, "toolStripButtonBrowseForFiles_Click", null, EventArgs.Empty);
                 Assert.Equal(6, table.Books.Rows.Count);
