@@ -139,6 +139,19 @@ namespace eLibrary.Tests
             }
         }
 
+        /// <summary>
+        /// Starts the main window on an empty library whose one folder is books, and scans it from the menu.
+        /// </summary>
+        static MainForm StartAndScan(string books)
+        {
+            File.WriteAllLines("folders.dir", new string[] { books });
+            File.WriteAllText("library.xml", "<library></library>");
+            NewLibrary(null);
+            MainForm f = StartMainForm();
+            Scan(f);
+            return f;
+        }
+
         [Fact]
         public void FirstStartWarnsTwiceThenShowsTheEmptyWindow()
         {
@@ -161,11 +174,7 @@ namespace eLibrary.Tests
             using (TempFolder dir = new TempFolder())
             {
                 string books = MakeBooks(dir.Path);
-                File.WriteAllLines("folders.dir", new string[] { books });
-                File.WriteAllText("library.xml", "<library></library>");
-                NewLibrary(null);
-                MainForm f = StartMainForm();
-                Scan(f);
+                MainForm f = StartAndScan(books);
                 Scan(f);
 
                 List<string[]> rows = Rows(f);
@@ -300,11 +309,7 @@ namespace eLibrary.Tests
             using (TempFolder dir = new TempFolder())
             {
                 string books = MakeBooks(dir.Path);
-                File.WriteAllLines("folders.dir", new string[] { books });
-                File.WriteAllText("library.xml", "<library></library>");
-                NewLibrary(null);
-                MainForm f = StartMainForm();
-                Scan(f);
+                MainForm f = StartAndScan(books);
                 DBResult res = new DBResult();
                 res.title = "Learning C#"; res.titleLong = "Learning C# & .NET"; res.authors = "A. <Author>";
                 res.publisher = "Pub"; res.physical_description = "300 p."; res.isbn = "0596102097";
