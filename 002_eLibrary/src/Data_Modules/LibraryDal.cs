@@ -355,8 +355,9 @@ namespace eLibrary.Data_Modules
             cmd.CommandText = "UPDATE authors SET ISBN=@NewISBN where ISBN=@OldISBN";
             cmd.ExecuteNonQuery();
 
-            if (File.Exists(System.IO.Path.Combine(SettingsDal.Settings.Library.CoverImageThumbsPath, OldISBN + ".jpg")))
-                File.Move(System.IO.Path.Combine(SettingsDal.Settings.Library.CoverImageThumbsPath, OldISBN + ".jpg"),
+            string oldThumb = System.IO.Path.Combine(SettingsDal.Settings.Library.CoverImageThumbsPath, OldISBN + ".jpg");
+            if (File.Exists(oldThumb))
+                File.Move(oldThumb,
                 System.IO.Path.Combine(SettingsDal.Settings.Library.CoverImageThumbsPath,NewISBN + ".jpg"));
 
         }
