@@ -21,12 +21,15 @@ namespace DataObjects
 
         }
         /// <summary>
-        /// Runs after the sender is already default, so the scan finds the first default in list
-        /// order; it throws only when that is a different item.
+        /// Runs after the sender's flag is already set; it throws only when the sender became
+        /// default while another item already is.
         /// </summary>
         void PathItem_SetAsDefaultFile(DbPath sender) 
         {
-            DbPath DefaultItem = DefaultPathItem;
+            if (!sender.IsDefault)
+                return;
+
+            DbPath DefaultItem = Find(p => p.IsDefault && p != sender);
 
             if (DefaultItem == null)
                 return;

@@ -112,6 +112,15 @@ namespace eLibrary.Tests
         }
 
         [Fact]
+        public void APathTableHoldsOneDefaultPath()
+        {
+            DbPathTable paths = Book("6", "Paths", "Ann", "Pub", "/b/p.pdf", "*/b/p.chm", "/b/p.djvu").Paths;
+            paths[2].IsDefault = false;
+            Assert.Equal("/b/p.chm", paths.DefaultPathItem.File);
+            Assert.Throws<DefaultFileAlreadyExistForBookException>(() => paths[0].IsDefault = true);
+        }
+
+        [Fact]
         public void SecondInsertOfAnIsbnThrowsAndAddsNothing()
         {
             LibraryDal dal = new LibraryDal();
