@@ -26,7 +26,6 @@ namespace eLibrary
         public static void searchFor(string query, int page_number, ISearchHandler callBack)
         {
             cb = callBack;
-            pageNumber = page_number;
 
             backWorker.Dispose();
             backWorker = new BackgroundWorker();
@@ -35,18 +34,27 @@ namespace eLibrary
             backWorker.ProgressChanged += new ProgressChangedEventHandler(ProgressChanged);
             backWorker.WorkerReportsProgress = true;
 
-            backWorker.RunWorkerAsync(query);
+            backWorker.RunWorkerAsync(new object[] { query, page_number });
 
         }
 
         private static void RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            cb.searchDone(results, pageNumber, totalResults, pageSize);
+            if (sender == backWorker)
+                cb.searchDone(results, pageNumber, totalResults, pageSize);
         }
 
         private static void DoWork(object sender, DoWorkEventArgs e)
         {
-            doDBSearch((string)e.Argument);
+            // Searches fill the shared list and paging values one at a time, and a search replaced
+            // by a newer one before its turn does not run.
+            object[] args = (object[])e.Argument;
+            lock (results)
+                if (sender == backWorker)
+                {
+                    pageNumber = (int)args[1];
+                    doDBSearch((string)args[0]);
+                }
         }
 
         private static void ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -73,7 +81,7 @@ namespace eLibrary
                     if (word.Length > 0)
                     {
                     // Words are joined with "+", which reads as a space in the query string.
-                    q += word + "+";
+                    q += System.Uri.EscapeDataString(word) + "+";
                     }
                 }
                 // Throws when the query has no non-empty words, because Substring gets a length of

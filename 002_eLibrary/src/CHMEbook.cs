@@ -29,9 +29,10 @@ namespace eLibrary
 		/// </summary>
 		public override bool readToc(IBookReadingHandler cB)
 		{
+			HtmlHelpSystem chm = null;
 			try
 			{
-				HtmlHelpSystem chm = new HtmlHelpSystem();
+				chm = new HtmlHelpSystem();
 				chm.OpenFile(filename);
 				
 
@@ -58,6 +59,8 @@ namespace eLibrary
 			{
 				// A failure sets the TOC to null, so hasToc then reports false.
 				metadata.setToc(null);
+				if(chm != null)
+					chm.CloseAllFiles();
 			}
 
 			return false;
@@ -74,7 +77,7 @@ namespace eLibrary
 			{
 				XMLstring += "<tocItem>";
 
-				XMLstring += "<topic>" + item.Name + "</topic>";
+				XMLstring += "<topic>" + System.Security.SecurityElement.Escape(item.Name) + "</topic>";
 				ArrayList tempList = item.Children;
 
 				// The nested toc is written only when there are children, so leaf items hold just

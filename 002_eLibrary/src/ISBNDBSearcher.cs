@@ -25,13 +25,12 @@ namespace eLibrary
         protected ISBNDBSearcher() { }
 
         /// <summary>
-        /// Replaces the previous worker and callback before starting, so the results of an earlier
-        /// search that is still running go to the newest callback and share the same results list.
+        /// Replaces the previous worker and callback before starting; an earlier search that is
+        /// still running finishes first and reports no results.
         /// </summary>
         public static void searchFor(string query, int page_number, ISearchHandler callBack)
         {
             cb = callBack;
-            pageNumber = page_number;
 
             // A new worker is created on every call because a BackgroundWorker that is still busy
             // cannot be started again.
@@ -42,7 +41,7 @@ namespace eLibrary
             backWorker.ProgressChanged += new ProgressChangedEventHandler(ProgressChanged);
             backWorker.WorkerReportsProgress = true;
 
-            backWorker.RunWorkerAsync(query);
+            backWorker.RunWorkerAsync(new object[] { query, page_number });
 
         }
 
@@ -50,13 +49,22 @@ namespace eLibrary
         {
             // Raised after DoWork returns, including after an exception was caught and shown, so
             // the handler then gets whatever was collected, possibly an empty list with the
-            // previous paging values.
-            cb.searchDone(results, pageNumber, totalResults, pageSize);
+            // previous paging values. Only the newest search reports.
+            if (sender == backWorker)
+                cb.searchDone(results, pageNumber, totalResults, pageSize);
         }
 
         private static void DoWork(object sender, DoWorkEventArgs e)
         {
-            doDBSearch((string)e.Argument);
+            // Searches fill the shared list and paging values one at a time, and a search replaced
+            // by a newer one before its turn does not run.
+            object[] args = (object[])e.Argument;
+            lock (results)
+                if (sender == backWorker)
+                {
+                    pageNumber = (int)args[1];
+                    doDBSearch((string)args[0]);
+                }
         }
 
         private static void ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -85,7 +93,7 @@ namespace eLibrary
                     // together with empty fragments.
                     if ((word.Length > 0) && (!word.Equals("&")))
                     {
-                        url += word + "+";
+                        url += System.Uri.EscapeDataString(word) + "+";
                     }
                 }
                 // Removes the trailing "+". If the query has no usable words, this removes the

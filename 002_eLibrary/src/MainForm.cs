@@ -248,8 +248,8 @@ namespace eLibrary
 
                 }
                 viewEbooks.Items.AddRange(items);
-                updateStatus();
             }
+            updateStatus();
         }
 
         public static string humanReadable(long size)
@@ -929,7 +929,7 @@ namespace eLibrary
                 String runningVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
 
-                if (runningVersion.CompareTo(version) < 0)
+                if (new Version(runningVersion).CompareTo(new Version(version)) < 0)
                 {
 
                     frmUpdates f = new frmUpdates();
@@ -1163,7 +1163,7 @@ namespace eLibrary
 
                 xmr.Close();
 
-                if (runningVersion.CompareTo(version) < 0)
+                if (new Version(runningVersion).CompareTo(new Version(version)) < 0)
                 {
                     updateAvailable = true;
                 }
@@ -1259,7 +1259,7 @@ namespace eLibrary
                         WebClient wb = new WebClient();
                         wb.OpenReadCompleted += new OpenReadCompletedEventHandler(this.bookCoverCallback);
 
-                        wb.OpenReadAsync(new Uri(url));
+                        wb.OpenReadAsync(new Uri(url), path);
                     }
                     else
                     {
@@ -1303,7 +1303,8 @@ namespace eLibrary
 
             Stream stream = null;
 
-            string path = viewEbooks.SelectedItems[0].SubItems[3].Text;
+            // The book whose cover was asked for, whatever is selected now.
+            string path = (string)e.UserState;
 
             Ebook reference = Program.appData.getEbookFromPath(path);
 

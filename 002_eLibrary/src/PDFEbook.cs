@@ -31,9 +31,10 @@ namespace eLibrary
 			/// </summary>
 			public override bool readToc(IBookReadingHandler cB)
 			{
+				PDDocument doc = null;
 				try
 				{
-					PDDocument doc = PDDocument.load(filename);
+					doc = PDDocument.load(filename);
 
 					PDDocumentOutline fff = doc.getDocumentCatalog().getDocumentOutline();
 
@@ -75,6 +76,8 @@ namespace eLibrary
 				{
 					// A failure leaves an empty TOC, not null.
 					metadata.setToc("");
+					if(doc != null)
+						doc.close();
 				}
 
 				return false;
@@ -89,7 +92,7 @@ namespace eLibrary
 				String XMLstring = "";
 				XMLstring += "<tocItem>";
 
-				XMLstring += "<topic>" + item.getTitle() + "</topic>";
+				XMLstring += "<topic>" + System.Security.SecurityElement.Escape(item.getTitle()) + "</topic>";
 				PDOutlineItem temp = item.getFirstChild();
 
 				if(temp != null)

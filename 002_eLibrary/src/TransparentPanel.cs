@@ -25,7 +25,8 @@ namespace eLibrary
         }
         protected override void OnPaint(PaintEventArgs pe)
         {
-            pe.Graphics.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(TransparencyLevel, System.Drawing.SystemColors.Control)), ClientRectangle);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(TransparencyLevel, System.Drawing.SystemColors.Control)))
+                pe.Graphics.FillRectangle(brush, ClientRectangle);
         }
 
         /// <summary>

@@ -134,6 +134,16 @@ namespace eLibrary.Tests
                 Assert.False(next.Enabled);
                 Assert.True(previous.Enabled);
 
+                // A search started while another still runs replaces it: only its page is listed.
+                MethodInfo search = typeof(DBForm).GetMethod("search", BindingFlags.NonPublic | BindingFlags.Instance);
+                search.Invoke(form, new object[] { 1 });
+                search.Invoke(form, new object[] { 2 });
+                Wait(() => page.Text.StartsWith("Page 2 of 2"));
+                Stopwatch settle = Stopwatch.StartNew();
+                Wait(() => settle.ElapsedMilliseconds > 500);
+                Assert.StartsWith("Page 2 of 2", page.Text);
+                Assert.InRange(list.Items.Count, 1, 9);
+
                 Click(previous);
                 Wait(() => page.Text.StartsWith("Page 1 of 2"));
                 list.Items[0].Selected = true;
@@ -154,6 +164,7 @@ namespace eLibrary.Tests
                     new[] { stored.db, stored.isbn, stored.title, stored.authors, stored.summary });
                 stored.imageURL = "";
                 Call(main, "retrieveBookCoverFromInternetToolStripMenuItem_Click");
+                Get<ListView>(main, "viewEbooks").SelectedItems.Clear();   // before the answer comes
                 Wait(() => stored.imageURL.Length > 0);
                 Assert.NotEmpty(new WebClient().DownloadData(stored.imageURL));
             }

@@ -24,6 +24,7 @@ namespace eLibrary.Tests
             DbBook one = AddBook("9781930153059", "Programming C#: Fundamentals", MakeFile("one.pdf"), MakeFile("one.chm"));
             DbBook missing = AddBook("9780987124715", "Missing File", Path.Combine(folder.Path, "gone.pdf"));
             DbBook other = AddBook("9781604064681", "Not Exported", MakeFile("other.pdf"));
+            DbBook deleted = AddBook("9780131103627", "Deleted Meanwhile", MakeFile("deleted.pdf"));
             string target = Directory.CreateDirectory(Path.Combine(folder.Path, "export")).FullName;
 
             frmExportBooks form = new frmExportBooks(new List<DbBook>(), dal);
@@ -34,12 +35,12 @@ namespace eLibrary.Tests
             Assert.True(((Control)Field(form, "wizardPageSelectBooks")).Visible);   // nothing chosen: refused
             Assert.Single(Messages);
 
-            Drop(form, one, missing, other);
+            Drop(form, one, missing, other, deleted);
             Drop(form, one);                                                        // listed once only
-            Assert.Equal(new[] { "Programming C#: Fundamentals", "Missing File", "Not Exported" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+            Assert.Equal(new[] { "Programming C#: Fundamentals", "Missing File", "Not Exported", "Deleted Meanwhile" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
             list.Items[2].Selected = true;
             Call(form, "buttonRemoveSelectedBooks_Click", null, System.EventArgs.Empty);
-            Assert.Equal(2, list.Items.Count);
+            Assert.Equal(3, list.Items.Count);
             wizard.Next();
 
             ((CheckBox)Field(form, "checkBoxRenameFiles")).Checked = true;
@@ -58,8 +59,10 @@ namespace eLibrary.Tests
             Assert.Equal(3, Messages.Count);
             destination.Text = target;
             wizard.Next();
+            dal.DeleteBook(deleted.ISBN);   // gone from the library before its turn: the error is shown
             wizard.Next();
             WaitFor(() => wizard.NextEnabled);
+            Assert.Equal(4, Messages.Count);
 
             string pdf = Path.Combine(target, "Programming_C#_Fundamentals_1_9781930153059.pdf");
             string chm = Path.Combine(target, "Programming_C#_Fundamentals_2_9781930153059.chm");

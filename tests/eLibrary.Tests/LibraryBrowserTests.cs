@@ -177,6 +177,20 @@ namespace eLibrary.Tests
         }
 
         [Fact]
+        public void AnUpdatedBookIsShownAgainEvenWithADamagedCover()
+        {
+            new BookListControl();   // a second book view, given no books yet
+            LibraryDal dal = new LibraryDal();
+            File.WriteAllText(SettingsDal.Settings.Library.CoverImageThumbsPath + "222.jpg", "not a picture");
+            DbBook book = dal.GetBookByISBN("222");
+            book.Title = "Origin of Species";
+            dal.UpdateExitingBook(book);
+            UpdateNotifierManager.ReportBooksUpdated(book);
+            ListView view = Get<ListView>(doc.libraryListView, "libraryListView");
+            Assert.Equal(new[] { "Origin of Species", "Painting", "Relativity", "Zoo" }, view.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
+        }
+
+        [Fact]
         public void ListViewsSortingAndMenuStates()
         {
             BookListControl list = doc.libraryListView;

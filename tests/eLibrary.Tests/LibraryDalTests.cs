@@ -87,6 +87,11 @@ namespace eLibrary.Tests
             Assert.Equal(new[] { ".pdf", ".epub" }, dal.BooksFileExtensions);
             Assert.Empty(dal.GetAllBooks());
             Assert.True(dal.IsFileInPathTable("/books/skip.pdf"));
+
+            // A catalogue at another path is made at that path.
+            LibraryDal other = new LibraryDal(Path.Combine(temp.Path, "other.db"), true);
+            Assert.Equal(9, other.BooksFileExtensions.Count);
+            Assert.True(other.IsBookExists("X9X9X9X9X"));
         }
 
         [Fact]
@@ -152,6 +157,9 @@ namespace eLibrary.Tests
             Assert.Equal("3", Isbns(dal.SearchBooks("gafter addison")));
             Assert.Equal("1", Isbns(dal.SearchBooks("C depth manning")));
             Assert.Empty(dal.SearchBooks("skeet addison"));
+            // No word of two letters or more: every book.
+            Assert.Equal("1,3,2,4", Isbns(dal.SearchBooks("")));
+            Assert.Equal("1,3,2,4", Isbns(dal.SearchBooks("C #")));
 
             Assert.Equal("3,2", Isbns(dal.FilterBooksByTag("Programming", new List<string> { "java", " " })));
             Assert.Equal("2", Isbns(dal.FilterBooksByTagArray("PROGRAMMING", new string[0])));

@@ -130,6 +130,19 @@ namespace eLibrary.Tests
                 Assert.Empty(seen);
         }
 
+        [Fact]
+        public void StartUpCheckComparesVersionsByNumber()
+        {
+            catalogue.Start("1.10.0.0");
+            bool newer = false;
+            RunMainForm(false, main =>
+            {
+                main.GetType().GetMethod("checkForUpdates", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { "1.9.0.0" });
+                newer = Field<bool>(main, "updateAvailable");
+            });
+            Assert.True(newer);
+        }
+
         static void EditOptions(string button)
         {
             using (frmOptions f = new frmOptions())

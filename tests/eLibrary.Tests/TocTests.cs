@@ -62,7 +62,7 @@ namespace eLibrary.Tests
             Assert.True(book.readToc(null));
             Assert.Equal("<toc><tocItem><topic>Chapter 1</topic><toc><tocItem><topic>Section 1.1</topic></tocItem>" +
                 "<tocItem><topic>Section 1.2</topic></tocItem></toc></tocItem></toc>" +
-                "<toc><tocItem><topic>Chapter 2</topic></tocItem></toc>", book.getMetadata().getToc());
+                "<toc><tocItem><topic>Q&amp;A &lt;Two&gt;</topic></tocItem></toc>", book.getMetadata().getToc());
         }
 
         [Fact]
@@ -72,7 +72,7 @@ namespace eLibrary.Tests
             Assert.True(book.readToc(null));
             Assert.Equal("<toc><tocItem><topic>Chapter 1</topic><toc><tocItem><topic>Section 1.1</topic></tocItem>" +
                 "<tocItem><topic>Section 1.2</topic></tocItem></toc></tocItem>" +
-                "<tocItem><topic>Chapter 2</topic></tocItem></toc>", book.getMetadata().getToc());
+                "<tocItem><topic>Q&amp;A &lt;Two&gt;</topic></tocItem></toc>", book.getMetadata().getToc());
         }
 
         [Fact]

@@ -184,9 +184,9 @@ namespace eLibrary.Book_Modules
 
                 // Get the book's cover image through columns' name, not index, for comfort
                 string imageTemPath = string.Empty;
-                // Cells[...] never returns null for a valid column, so a null Value is what this
-                // line can actually fail on.
-                if (dataGridViewBooks.Rows[e.RowIndex].Cells[dataGridViewBooks.Columns["ImageTempPath"].Index] != null)
+                // Cells[...] never returns null for a valid column, so it is the Value that is
+                // tested.
+                if (dataGridViewBooks.Rows[e.RowIndex].Cells[dataGridViewBooks.Columns["ImageTempPath"].Index].Value != null)
                 {
                     imageTemPath = dataGridViewBooks.Rows[e.RowIndex].Cells[dataGridViewBooks.Columns["ImageTempPath"].Index].Value.ToString();
                 }
@@ -198,6 +198,7 @@ namespace eLibrary.Book_Modules
                 // Scale the image to fit the picture box
                 Rectangle rect = Display_Modules.ImageHandling.GetScaledRectangle(OriginalImage, pictureBoxCoverImage.ClientRectangle);
                 pictureBoxCoverImage.Image = Display_Modules.ImageHandling.GetResizedImage(OriginalImage, rect);
+                OriginalImage.Dispose();
             }
         }
         #endregion
@@ -435,8 +436,12 @@ namespace eLibrary.Book_Modules
                         FetcherEnglish googleFetcher = new FetcherEnglish();
                         newItem.Tags = googleFetcher.DownloadBookTags(isbn);
 
-                        foreach (DataObjects.DbTag tag in newItem.Tags)
-                            myBooksTable.Tags.Rows.Add(new string[2] { isbn, tag.Label });
+                        // Added on the UI thread, which writes the same data set.
+                        Invoke(new MethodInvoker(delegate
+                        {
+                            foreach (DataObjects.DbTag tag in newItem.Tags)
+                                myBooksTable.Tags.Rows.Add(new string[2] { isbn, tag.Label });
+                        }));
 
                     }
                     catch
@@ -463,6 +468,7 @@ namespace eLibrary.Book_Modules
                 // Resize image
                 Rectangle scaledRect = Display_Modules.ImageHandling.GetScaledRectangle(cover_image, new Rectangle(0, 0, 30, 50));
                 newBookRow.CoverImage = Display_Modules.ImageHandling.GetResizedImage(cover_image, scaledRect);
+                cover_image.Dispose();
                 newBookRow.Progress = 100;
                 newBookRow.Status = "Done :)";
                 // Setting ShouldCrawl marks the row as fetched. Because SaveBook is bound to the

@@ -327,6 +327,7 @@ namespace eLibrary.Book_Modules
                 Image img = Image.FromFile(sImagePath);
                 Rectangle rect = Display_Modules.ImageHandling.GetScaledRectangle(img, pictureBoxCoverImage.ClientRectangle);
                 pictureBoxCoverImage.Image = Display_Modules.ImageHandling.GetResizedImage(img, rect);
+                img.Dispose();
             }
             else
             {
@@ -550,7 +551,7 @@ namespace eLibrary.Book_Modules
 						BookInfo.ISBN = NewISBN;
 						txtISBN.Text = NewISBN;
 						InsertNewBook();
-                        UpdateNotifierManager.ReportBooksUpdated(BookInfo);
+                        UpdateNotifierManager.ReportBooksAdded(BookInfo);
 					}
 					else if (dlgResult == DialogResult.Cancel)
 					{
@@ -742,6 +743,7 @@ namespace eLibrary.Book_Modules
 			Rectangle rectSize = new Rectangle(new Point(0, 0), pictureBoxCoverImage.Size);
 			Rectangle rect = Display_Modules.ImageHandling.GetScaledRectangle(img, rectSize);
 			pictureBoxCoverImage.Image = Display_Modules.ImageHandling.GetResizedImage(img, rect);
+			img.Dispose();
 			BookInfo.ImagePath = openFileDialogImage.FileName;
 		}
 

@@ -30,7 +30,7 @@ namespace eLibrary.Data_Modules
         public LibraryDal(string path, bool attemptCreate)
         {
             if (attemptCreate)
-                CreateFirstTimeDb();
+                CreateFirstTimeDb(path);
 
             mDBcon = new SQLiteConnection();
             mDBcon.ConnectionString = "Data Source=" + path;
@@ -69,6 +69,7 @@ namespace eLibrary.Data_Modules
                 SQLiteDataReader reader = cmd.ExecuteReader();
                 if (reader.HasRows == false)
                 {
+                    reader.Close();
                     return list;
                 }
 
@@ -148,8 +149,9 @@ namespace eLibrary.Data_Modules
                 bFirstToken = false;
             }
 
-            // Keeps the sentinel ignore row out of the results.
-            sb.Append(" AND books.ISBN <> '"+IgnoreIsbn +"' ");
+            // Keeps the sentinel ignore row out of the results; with no token it is the only
+            // condition, so every book matches.
+            sb.Append((bFirstToken ? "" : " AND") + " books.ISBN <> '"+IgnoreIsbn +"' ");
             sb.Append(" ORDER BY books.Title");
 
             cmd.CommandText = sb.ToString();
@@ -233,6 +235,7 @@ namespace eLibrary.Data_Modules
             SQLiteDataReader reader = cmd.ExecuteReader();
             if(reader.HasRows == false)
             {
+                reader.Close();
                 return list;
             }
 
@@ -260,6 +263,7 @@ namespace eLibrary.Data_Modules
             SQLiteDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows == false)
             {
+                reader.Close();
                 return author;
             }
 
@@ -289,6 +293,7 @@ namespace eLibrary.Data_Modules
             SQLiteDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows == false)
             {
+                reader.Close();
                 return list;
             }
 
@@ -317,6 +322,7 @@ namespace eLibrary.Data_Modules
             SQLiteDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows == false)
             {
+                reader.Close();
                 return list;
             }
 
@@ -370,6 +376,7 @@ namespace eLibrary.Data_Modules
             SQLiteDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows == false)
             {
+                reader.Close();
                 return publicationr;
             }
 
@@ -402,7 +409,7 @@ namespace eLibrary.Data_Modules
         /// Creates missing tables, seeds defaults and upgrades older layouts. It is safe to run on
         /// every start, because each step first checks whether it is still needed.
         /// </summary>
-        public void CreateFirstTimeDb()
+        public void CreateFirstTimeDb(string path = DataSourcePath)
         {
             //
             // Create icons directory if it doesn't exists
@@ -411,10 +418,9 @@ namespace eLibrary.Data_Modules
                 Directory.CreateDirectory(SettingsDal.Settings.Library.CoverImageThumbsPath);
 
             // Assigned to the field so that IsBookExists, GetAllBooks_Old and the other helpers
-            // called below use this connection. It is always books.db, whatever path the
-            // constructor was given.
+            // called below use this connection, to the path the constructor was given.
             mDBcon = new SQLiteConnection();
-            mDBcon.ConnectionString = "Data Source=books.db";
+            mDBcon.ConnectionString = "Data Source=" + path;
             mDBcon.Open();
 
             SQLiteCommand cmd = new SQLiteCommand(mDBcon);
@@ -608,6 +614,7 @@ namespace eLibrary.Data_Modules
             SQLiteDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows == false)
             {
+                reader.Close();
                 return authors;
             }
 
@@ -630,6 +637,7 @@ namespace eLibrary.Data_Modules
             SQLiteDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows == false)
             {
+                reader.Close();
                 return paths;
             }
 
@@ -653,6 +661,7 @@ namespace eLibrary.Data_Modules
             SQLiteDataReader reader = cmd.ExecuteReader();
             if (!reader.HasRows)
             {
+                reader.Close();
                 return false;
             }
 
@@ -719,17 +728,19 @@ namespace eLibrary.Data_Modules
             }
             catch (SQLiteException e)
             {
-                // A duplicate ISBN is reported as DalExceptionISBNExists. Other failures are only
-                // traced, and authors and paths are still inserted.
+                // A duplicate ISBN is reported as DalExceptionISBNExists. Other failures are
+                // thrown again, so no author or path is inserted.
                 if (e.ResultCode == SQLiteErrorCode.Constraint)
                 {
                     Trace.WriteLine("Trying to insert an ISBN that already exists");
                     throw new DalExceptionISBNExists();
                 }
+                throw;
             }
             catch
             {
                 Trace.WriteLine("Failed inserting new row to books");
+                throw;
             }
 
             // added authors to Authors table
@@ -788,6 +799,7 @@ namespace eLibrary.Data_Modules
                 if (reader.HasRows == false)
                 {
                     Trace.WriteLine("Failed fetcing book info for ISBN: " + ISBN);
+                    reader.Close();
                     return null;
                 }
             }

@@ -48,7 +48,8 @@ namespace eLibrary.Data_Modules
 		/// </summary>
 		protected bool IsStored()
 		{
-			return Registry.CurrentUser.OpenSubKey(MyKeyName).GetValue(this.GeneratePathFromCaller()) != null;
+			using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(MyKeyName))
+				return rk.GetValue(this.GeneratePathFromCaller()) != null;
 		}
 
 		protected void WriteStringValue(string value)
@@ -60,6 +61,7 @@ namespace eLibrary.Data_Modules
 		{
 			RegistryKey rk = Registry.CurrentUser.OpenSubKey(MyKeyName, true);
 			rk.SetValue(Name, value, RegistryValueKind.String);
+			rk.Close();
 		}
 
 		protected string ReadStringValue()
@@ -72,6 +74,7 @@ namespace eLibrary.Data_Modules
 			RegistryKey rk = Registry.CurrentUser.OpenSubKey(MyKeyName);
             string value;
 			value = rk.GetValue(Name).ToString();
+			rk.Close();
 			return value;
 		}
 
@@ -85,6 +88,7 @@ namespace eLibrary.Data_Modules
 			RegistryKey rk = Registry.CurrentUser.OpenSubKey(MyKeyName, true);
 			// A bool is stored as a DWord, 1 for true and 0 for false.
 			rk.SetValue(Name, value, RegistryValueKind.DWord);
+			rk.Close();
 		}
 
 		protected bool ReadBoolValue()
@@ -98,6 +102,7 @@ namespace eLibrary.Data_Modules
 			bool value;
 			// Any nonzero stored number reads back as true.
 			value = Convert.ToBoolean(Convert.ToInt32(rk.GetValue(Name).ToString()));
+			rk.Close();
 			return value;
 		}
 
@@ -110,6 +115,7 @@ namespace eLibrary.Data_Modules
 		{
 			RegistryKey rk = Registry.CurrentUser.OpenSubKey(MyKeyName, true);
 			rk.SetValue(Name, value, RegistryValueKind.DWord);
+			rk.Close();
 		}
 
 		protected int ReadIntValue()
@@ -122,6 +128,7 @@ namespace eLibrary.Data_Modules
 			RegistryKey rk = Registry.CurrentUser.OpenSubKey(MyKeyName);
             int value;
 			value = Convert.ToInt32(rk.GetValue(Name).ToString());
+			rk.Close();
 			return value;
 		}
 
@@ -135,6 +142,7 @@ namespace eLibrary.Data_Modules
 			RegistryKey rk = Registry.CurrentUser.OpenSubKey(MyKeyName, true);
 			// A char is stored as its character code, e.g. 'A' as 65.
 			rk.SetValue(Name, value, RegistryValueKind.DWord);
+			rk.Close();
 		}
 
 		protected char ReadCharValue()
@@ -147,6 +155,7 @@ namespace eLibrary.Data_Modules
 			RegistryKey rk = Registry.CurrentUser.OpenSubKey(MyKeyName);
             int value;
 			value = Convert.ToInt32(rk.GetValue(Name).ToString());
+			rk.Close();
 			return Convert.ToChar(value);
 		}
 		#endregion

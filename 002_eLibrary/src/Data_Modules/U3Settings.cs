@@ -47,6 +47,7 @@ namespace eLibrary.Data_Modules {
             RegistryKey currUserRoot = Registry.CurrentUser;
             RegistryKey keyToUse = currUserRoot.OpenSubKey(MyKeyName, true);
             keyToUse.SetValue(Name, value, RegistryValueKind.String);
+            keyToUse.Close();
         }
 
         protected string ReadStringValue() {
@@ -57,6 +58,7 @@ namespace eLibrary.Data_Modules {
             RegistryKey currUserRoot = Registry.CurrentUser;
             RegistryKey keyToUse = currUserRoot.OpenSubKey(MyKeyName);
             string value = keyToUse.GetValue(Name).ToString();
+            keyToUse.Close();
             return value;
         }
 
@@ -65,12 +67,14 @@ namespace eLibrary.Data_Modules {
             RegistryKey keyToUse = currUserRoot.OpenSubKey(MyKeyName, true);
             // The bool is stored as a DWord, and ReadBoolValue treats any non-zero number as true.
             keyToUse.SetValue(Name, value, RegistryValueKind.DWord);
+            keyToUse.Close();
         }
 
         protected bool ReadBoolValue(string Name) {
             RegistryKey currUserRoot = Registry.CurrentUser;
             RegistryKey keyToUse = currUserRoot.OpenSubKey(MyKeyName);
             bool value = Convert.ToBoolean(Convert.ToInt32(keyToUse.GetValue(Name).ToString()));
+            keyToUse.Close();
             return value;
         }
 
@@ -78,12 +82,14 @@ namespace eLibrary.Data_Modules {
             RegistryKey currUserRoot = Registry.CurrentUser;
             RegistryKey keyToUse = currUserRoot.OpenSubKey(MyKeyName, true);
             keyToUse.SetValue(Name, value, RegistryValueKind.DWord);
+            keyToUse.Close();
         }
 
         protected int ReadIntValue(string Name) {
             RegistryKey currUserRoot = Registry.CurrentUser;
             RegistryKey keyToUse = currUserRoot.OpenSubKey(MyKeyName);
             int value = Convert.ToInt32(keyToUse.GetValue(Name).ToString());
+            keyToUse.Close();
             return value;
         }
 
@@ -92,12 +98,14 @@ namespace eLibrary.Data_Modules {
             RegistryKey keyToUse = currUserRoot.OpenSubKey(MyKeyName, true);
             // The char is stored as its numeric code, so 'A' is kept as 65.
             keyToUse.SetValue(Name, value, RegistryValueKind.DWord);
+            keyToUse.Close();
         }
 
         protected char ReadCharValue(string Name) {
             RegistryKey currUserRoot = Registry.CurrentUser;
             RegistryKey keyToUse = currUserRoot.OpenSubKey(MyKeyName);
             int value = Convert.ToInt32(keyToUse.GetValue(Name).ToString());
+            keyToUse.Close();
             // Codes outside 0 to 65535 throw OverflowException here instead of becoming a char.
             return Convert.ToChar(value);
         }

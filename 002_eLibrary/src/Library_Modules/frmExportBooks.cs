@@ -73,11 +73,13 @@ namespace eLibrary.Library_Modules
                         var rectangle = ImageHandling.GetScaledRectangle(bookImage, szRectangle);
                         var resized = ImageHandling.GetResizedImage(bookImage, rectangle);
                         oLargeImageList.Images.Add(oBook.ISBN, resized);
+                        bookImage.Dispose();
 
                     }
-                    catch (FileNotFoundException)
+                    catch (Exception ex) when (ex is FileNotFoundException || ex is OutOfMemoryException)
                     {
-                        Trace.WriteLine("FileNotFoundException: " + oBook.ImagePath + " wan't found");
+                        // OutOfMemoryException is how Image.FromFile reports a file that is no picture.
+                        Trace.WriteLine(ex.GetType().Name + ": " + oBook.ImagePath + " wan't read");
                         Image bookImage = MyResources.blank;
                         var szRectangle = new Rectangle(new Point(0, 0), oLargeImageList.ImageSize);
                         var rectangle = ImageHandling.GetScaledRectangle(bookImage, szRectangle);
@@ -225,6 +227,8 @@ namespace eLibrary.Library_Modules
 
         private void backgroundWorkerExporter_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+                MessageBox.Show(this, e.Error.Message, Strings.Language.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
             wizardExport.NextEnabled = true;
         }
 

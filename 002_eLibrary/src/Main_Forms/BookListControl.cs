@@ -601,9 +601,10 @@ namespace eLibrary.Main_Forms
                         img.Dispose();
                         img = null;
                     }
-                    catch (System.IO.FileNotFoundException)
+                    catch (Exception ex) when (ex is System.IO.FileNotFoundException || ex is OutOfMemoryException)
                     {
-                        Trace.WriteLine("FileNotFoundException: " + book.ImagePath + " wasn't found");
+                        // OutOfMemoryException is how Image.FromFile reports a file that is no picture.
+                        Trace.WriteLine(ex.GetType().Name + ": " + book.ImagePath + " wasn't read");
                         img = MyResources.blank;
                         //calc how much space is given for image in img
                         Rectangle ImageTileRect = new Rectangle(new Point(0, 0), oLargeImageList.ImageSize);
@@ -910,6 +911,7 @@ namespace eLibrary.Main_Forms
         /// </param>
         public void BooksWhereUpdated(List<DbBook> Books)
         {
+            if (CurrentBookList == null) return;
             foreach (DbBook NewBook in Books)
             {
                 // The list is modified inside its own foreach. The break right after Add stops the
