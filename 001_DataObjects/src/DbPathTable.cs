@@ -34,9 +34,6 @@ namespace DataObjects
             if (DefaultItem == null)
                 return;
 
-            if (sender == DefaultItem)
-                return;
-
             throw new DefaultFileAlreadyExistForBookException();
         }
         /// <summary>
