@@ -2,6 +2,20 @@ namespace eLibrary.Book_Modules
 {
     partial class frmBulkAddBooks
     {
+        private System.ComponentModel.IContainer components = null;
+
+        //dispose
+        protected override void Dispose(bool disposing)
+        {
+            // components holds designer-created non-control components. It stays null when the
+            // form has none.
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         #region Components
         private System.Windows.Forms.ToolStrip toolStripTableControl;
         private System.Windows.Forms.ToolStripButton toolStripButtonMerge;
