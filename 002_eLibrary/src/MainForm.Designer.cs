@@ -63,7 +63,7 @@ namespace eLibrary
             this.libraryStatisticsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator7 = new System.Windows.Forms.ToolStripSeparator();
             this.optionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.aboutMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.checkForUpdatesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -128,7 +128,7 @@ namespace eLibrary
             this.viewToolStripMenuItem,
             this.libraryMenu,
             this.toolsToolStripMenuItem,
-            this.aboutMenu});
+            this.helpMenu});
             this.menuStrip.Location = new System.Drawing.Point(0, 0);
             this.menuStrip.Name = "menuStrip";
             this.menuStrip.Size = new System.Drawing.Size(784, 24);
@@ -416,17 +416,17 @@ namespace eLibrary
             this.optionsToolStripMenuItem.Text = "Options";
             this.optionsToolStripMenuItem.Click += new System.EventHandler(this.optionsToolStripMenuItem_Click);
             // 
-            // aboutMenu
+            // helpMenu
             // 
-            this.aboutMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.helpMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.helpToolStripMenuItem,
             this.toolStripSeparator2,
             this.checkForUpdatesToolStripMenuItem,
             this.toolStripSeparator8,
             this.aboutToolStripMenuItem});
-            this.aboutMenu.Name = "aboutMenu";
-            this.aboutMenu.Size = new System.Drawing.Size(40, 20);
-            this.aboutMenu.Text = "Help";
+            this.helpMenu.Name = "helpMenu";
+            this.helpMenu.Size = new System.Drawing.Size(40, 20);
+            this.helpMenu.Text = "Help";
             // 
             // helpToolStripMenuItem
             // 
@@ -953,7 +953,7 @@ namespace eLibrary
         private System.Windows.Forms.ToolStripMenuItem fileMenu;
         private System.Windows.Forms.ToolStrip toolBar;
         private System.Windows.Forms.ToolStripMenuItem libraryMenu;
-        private System.Windows.Forms.ToolStripMenuItem aboutMenu;
+        private System.Windows.Forms.ToolStripMenuItem helpMenu;
         private System.Windows.Forms.ToolStripButton btnAddFolder;
         private System.Windows.Forms.TextBox txtQuickSearch;
         private System.Windows.Forms.Button btnQuickSearch;

@@ -119,17 +119,15 @@ namespace eLibrary
 
             //Set Foreground the current form
             
-            IntPtr hnd = this.Handle;
-
-             SetForegroundWindow(hnd);
+             SetForegroundWindow(this.Handle);
 
              progressBar.Anchor = AnchorStyles.Right;
 
              ebookDisplay.DocumentText = "<html></html>";
 
-             string indextPath = "file://" + Environment.CurrentDirectory + @"\start\start.htm";
+             string startPagePath = "file://" + Environment.CurrentDirectory + @"\start\start.htm";
 
-             ebookDisplay.Navigate(indextPath);
+             ebookDisplay.Navigate(startPagePath);
 
 
         }
@@ -257,9 +255,9 @@ namespace eLibrary
 
             if (size >= (1 << 30))
             {
-                double mo = size / (double)(1 << 30);
+                double go = size / (double)(1 << 30);
 
-                return mo.ToString("F") + " Go";
+                return go.ToString("F") + " Go";
             }
 
             if (size >= (1 << 20))
@@ -359,9 +357,9 @@ namespace eLibrary
 
                         if (word.IndexOf(keyword) != -1)
                         {
-                            List<int> localize = Program.appData.inverted_index[word];
+                            List<int> bookIds = Program.appData.inverted_index[word];
 
-                            foreach (int id in localize)
+                            foreach (int id in bookIds)
                             {
 
                                 if(!individual_foundEbooks.Contains(Program.appData.getLibrary()[id]))
@@ -1154,8 +1152,7 @@ namespace eLibrary
                 xmr.ReadEndElement();
 
                 xmr.ReadStartElement("details");
-                string details = xmr.ReadString();
-                details_url = details;
+                details_url = xmr.ReadString();
                 xmr.ReadEndElement();
 
                 xmr.ReadEndElement();
@@ -1317,16 +1314,14 @@ namespace eLibrary
                 // Open the stream using XmlReader.
                 XmlReader  reader = XmlReader.Create(stream);
 
-                DBResult op = reference.getMetadata().getDBInfo();
+                DBResult res = reference.getMetadata().getDBInfo();
 
                 reader.MoveToContent();
 
                 if (reader.ReadToFollowing("MediumImage"))
                 {
                     reader.ReadToFollowing("URL");
-                    string url = reader.ReadString();
-                    
-                    op.imageURL = url;
+                    res.imageURL = reader.ReadString();
                     this.updateEbookBrowser();
 
                 }
