@@ -367,7 +367,7 @@ namespace eLibrary.Tests
         {
             string file = MakeFile("found.pdf");
             frmImportBookInfo ignore = Wizard(frmImportBookInfo.WizardModeEnum.FirstTimeImportByMonitor, null, file);
-            Assert.Contains(file, Control<TextBox>(ignore, "textBoxWizardDescrption").Text);
+            Assert.Contains(file, Control<TextBox>(ignore, "textBoxWizardDescription").Text);
             Control<Button>(ignore, "buttonIgnoreBook").PerformClick();
             Assert.Equal(DialogResult.Ignore, ignore.DialogResult);
             Assert.False(ignore.DontBugMe);

@@ -12,10 +12,10 @@ namespace eLibrary.Book_Modules
         #region Members
         //member
         public bool AddedBooks;
-        private IsbnGuesser infoBrowser;
+        private IsbnGuesser isbnGuesser;
         private bool bStopDownload;
         private Data_Modules.LibraryDal myLibraryDal;
-        private eLibrary.Harvester.IInfoHarvester BookInfoHarverster = null;
+        private eLibrary.Harvester.IInfoHarvester BookInfoHarvester = null;
         private bool bFetchAmazonTags = false;
         #endregion
 
@@ -74,7 +74,7 @@ namespace eLibrary.Book_Modules
         private void frmBulkAddBooks_Load(object sender, System.EventArgs e)
         {
             AddedBooks = false;
-            infoBrowser = new IsbnGuesser(this);
+            isbnGuesser = new IsbnGuesser(this);
 
             dataGridViewBooks.Width = toolStripContainer1.ContentPanel.ClientRectangle.Width;
             
@@ -183,17 +183,17 @@ namespace eLibrary.Book_Modules
                 panelCoverImage.Visible = true;
 
                 // Get the book's cover image through columns' name, not index, for comfort
-                string imageTemPath = string.Empty;
+                string imageTempPath = string.Empty;
                 // Cells[...] never returns null for a valid column, so it is the Value that is
                 // tested.
                 if (dataGridViewBooks.Rows[e.RowIndex].Cells[dataGridViewBooks.Columns["ImageTempPath"].Index].Value != null)
                 {
-                    imageTemPath = dataGridViewBooks.Rows[e.RowIndex].Cells[dataGridViewBooks.Columns["ImageTempPath"].Index].Value.ToString();
+                    imageTempPath = dataGridViewBooks.Rows[e.RowIndex].Cells[dataGridViewBooks.Columns["ImageTempPath"].Index].Value.ToString();
                 }
 
                 // An empty path means no cover was downloaded, so the blank resource is shown
                 // instead.
-                Image OriginalImage = (!imageTemPath.Equals(string.Empty)) ? Image.FromFile(imageTemPath) : MyResources.blank;
+                Image OriginalImage = (!imageTempPath.Equals(string.Empty)) ? Image.FromFile(imageTempPath) : MyResources.blank;
 
                 // Scale the image to fit the picture box
                 Rectangle rect = Display_Modules.ImageHandling.GetScaledRectangle(OriginalImage, pictureBoxCoverImage.ClientRectangle);
@@ -229,7 +229,7 @@ namespace eLibrary.Book_Modules
                     {
                         if (((ToolStripMenuItem)tsItem).Checked)
                         {
-                            BookInfoHarverster = tsItem.Tag as eLibrary.Harvester.IInfoHarvester;
+                            BookInfoHarvester = tsItem.Tag as eLibrary.Harvester.IInfoHarvester;
                             break;
                         }
                     }
@@ -348,7 +348,7 @@ namespace eLibrary.Book_Modules
                 bool bAllowFetching = false;
 
                 // Validate ISBN
-                if (newBookRow.ISBN != null && newBookRow.ISBN.ToString().Length > 0)
+                if (newBookRow.ISBN != null && newBookRow.ISBN.Length > 0)
                 {
                     bAllowFetching = true;
                 }
@@ -394,7 +394,7 @@ namespace eLibrary.Book_Modules
                 DataObjects.DbBook newItem = null;
                 try
                 {
-                    newItem = BookInfoHarverster.DownloadBookInfo(isbn);
+                    newItem = BookInfoHarvester.DownloadBookInfo(isbn);
                 }
                 catch (eLibrary.Harvester.HtmlParseError ex)
                 {
@@ -452,13 +452,11 @@ namespace eLibrary.Book_Modules
                 if (bStopDownload) { return; }
 
                 // Process cover image, if exists
-                string cover_image_path = "";
                 System.Drawing.Image cover_image;
                 if (newItem.ImagePath != string.Empty)
                 {
-                    cover_image = (System.Drawing.Image)System.Drawing.Image.FromFile(newItem.ImagePath);
-                    cover_image_path = newItem.ImagePath;
-                    newBookRow.ImageTempPath = cover_image_path;
+                    cover_image = System.Drawing.Image.FromFile(newItem.ImagePath);
+                    newBookRow.ImageTempPath = newItem.ImagePath;
                 }
                 else
                 {
@@ -547,8 +545,8 @@ namespace eLibrary.Book_Modules
         /// </summary>
         private void toolStripButtonAddToLibrary_Click(object sender, EventArgs e)
         {
-            var GivenAddedBooks = new List<DataObjects.DbBook>();
-            var GivenUpdatedBooks = new List<DataObjects.DbBook>();
+            var booksAdded = new List<DataObjects.DbBook>();
+            var booksUpdated = new List<DataObjects.DbBook>();
 
             // Range over rows
             foreach (BooksTable.BooksRow row in myBooksTable.Books.Rows)
@@ -575,12 +573,12 @@ namespace eLibrary.Book_Modules
                     item.Description = row.Description;
 
                     // Each '\n'-separated entry in Files becomes one DbPath of the book.
-                    string[] CoverImages = row.Files.Split('\n');
+                    string[] files = row.Files.Split('\n');
 
-                    foreach (var image in CoverImages)
+                    foreach (var file in files)
                     {
                         DataObjects.DbPath path = new DataObjects.DbPath();
-                        path.File = image;
+                        path.File = file;
                         item.Paths.Add(path);
                     }
 
@@ -600,7 +598,7 @@ namespace eLibrary.Book_Modules
                         ReplaceBookImage(row, item);
                         AddGoogleTags(row, item);
 
-                        GivenAddedBooks.Add(item);
+                        booksAdded.Add(item);
                     }
                     catch (Data_Modules.DalExceptionISBNExists)
                     {
@@ -613,7 +611,7 @@ namespace eLibrary.Book_Modules
 
                         if (dr == DialogResult.Yes)
                         {
-                            myLibraryDal.UpdateExitingBook(item);
+                            myLibraryDal.UpdateExistingBook(item);
 
                             // Rename its file
                             if (Data_Modules.SettingsDal.Settings.Library.AutoRenameFiles)
@@ -625,7 +623,7 @@ namespace eLibrary.Book_Modules
                             ReplaceBookImage(row, item);
                             AddGoogleTags(row, item);
 
-                            GivenUpdatedBooks.Add(item);
+                            booksUpdated.Add(item);
                         }
                         else
                             continue;
@@ -637,8 +635,8 @@ namespace eLibrary.Book_Modules
             }
 
             // Both lists are reported even when they are empty.
-            UpdateNotifierManager.ReportBooksAdded(GivenAddedBooks);
-            UpdateNotifierManager.ReportBooksUpdated(GivenUpdatedBooks);
+            UpdateNotifierManager.ReportBooksAdded(booksAdded);
+            UpdateNotifierManager.ReportBooksUpdated(booksUpdated);
         }
 
         /// <summary>

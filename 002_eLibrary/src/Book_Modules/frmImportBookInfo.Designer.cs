@@ -34,7 +34,7 @@ namespace eLibrary.Book_Modules
             this.wizardFetchBookInfo = new WizardControl.Wizard();
             this.wizardPageWelcome = new WizardControl.WizardPage();
             this.infoContainer1 = new WizardControl.InfoContainer();
-            this.textBoxWizardDescrption = new System.Windows.Forms.TextBox();
+            this.textBoxWizardDescription = new System.Windows.Forms.TextBox();
             this.panelNewBookButtons = new System.Windows.Forms.Panel();
             this.buttonDontBugMe = new System.Windows.Forms.Button();
             this.buttonIgnoreBook = new System.Windows.Forms.Button();
@@ -134,7 +134,7 @@ namespace eLibrary.Book_Modules
             // infoContainer1
             // 
             this.infoContainer1.BackColor = System.Drawing.Color.White;
-            this.infoContainer1.Controls.Add(this.textBoxWizardDescrption);
+            this.infoContainer1.Controls.Add(this.textBoxWizardDescription);
             this.infoContainer1.Controls.Add(this.panelNewBookButtons);
             this.infoContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.infoContainer1.Image = ((System.Drawing.Image)(resources.GetObject("infoContainer1.Image")));
@@ -145,20 +145,20 @@ namespace eLibrary.Book_Modules
             this.infoContainer1.TabIndex = 0;
             this.infoContainer1.Load += new System.EventHandler(this.infoContainer1_Load);
             // 
-            // textBoxWizardDescrption
+            // textBoxWizardDescription
             // 
-            this.textBoxWizardDescrption.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            this.textBoxWizardDescription.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.textBoxWizardDescrption.BackColor = System.Drawing.Color.White;
-            this.textBoxWizardDescrption.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.textBoxWizardDescrption.Location = new System.Drawing.Point(171, 68);
-            this.textBoxWizardDescrption.Multiline = true;
-            this.textBoxWizardDescrption.Name = "textBoxWizardDescrption";
-            this.textBoxWizardDescrption.ReadOnly = true;
-            this.textBoxWizardDescrption.Size = new System.Drawing.Size(471, 228);
-            this.textBoxWizardDescrption.TabIndex = 9;
-            this.textBoxWizardDescrption.TabStop = false;
-            this.textBoxWizardDescrption.Text = "Description";
+            this.textBoxWizardDescription.BackColor = System.Drawing.Color.White;
+            this.textBoxWizardDescription.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.textBoxWizardDescription.Location = new System.Drawing.Point(171, 68);
+            this.textBoxWizardDescription.Multiline = true;
+            this.textBoxWizardDescription.Name = "textBoxWizardDescription";
+            this.textBoxWizardDescription.ReadOnly = true;
+            this.textBoxWizardDescription.Size = new System.Drawing.Size(471, 228);
+            this.textBoxWizardDescription.TabIndex = 9;
+            this.textBoxWizardDescription.TabStop = false;
+            this.textBoxWizardDescription.Text = "Description";
             // 
             // panelNewBookButtons
             // 
@@ -634,7 +634,7 @@ namespace eLibrary.Book_Modules
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.CheckedListBox checkedListBoxSelectFields;
         private System.Windows.Forms.OpenFileDialog openFileDialogImage;
-        private System.Windows.Forms.TextBox textBoxWizardDescrption;
+        private System.Windows.Forms.TextBox textBoxWizardDescription;
 
     }
 }

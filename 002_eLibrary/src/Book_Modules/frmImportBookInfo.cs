@@ -140,7 +140,7 @@ namespace eLibrary.Book_Modules
 
 			if (WizardModeEnum.EditExisting == m_WizardMode)
 			{
-				textBoxWizardDescrption.Text = Strings.Language.frmImportBookInfo_Title_EditExisting;
+				textBoxWizardDescription.Text = Strings.Language.frmImportBookInfo_Title_EditExisting;
 				labelSelectFileHeader.Text = Strings.Language.frmImportBookInfo_labelSelectFileHeader_EditExisting;
 			}
 			else if (WizardModeEnum.FirstTimeImportByMonitor == m_WizardMode)
@@ -149,11 +149,11 @@ namespace eLibrary.Book_Modules
 				labelSelectFileHeader.Text = Strings.Language.frmImportBookInfo_labelSelectFileHeader_FirstTimeImportByMonitor;
 				// Monitor mode expects the monitored file to already be in the list, through
 				// BookInfo or AddFileToList, before the mode is set. An empty list throws here.
-				textBoxWizardDescrption.Text = string.Format(Strings.Language.frmImportBookInfo_Title_FirstTimeImportByMonitor, listBoxFiles.Items[0].ToString());
+				textBoxWizardDescription.Text = string.Format(Strings.Language.frmImportBookInfo_Title_FirstTimeImportByMonitor, listBoxFiles.Items[0].ToString());
 			}
             else if (WizardModeEnum.FirstTimeImportByUser == m_WizardMode)
             {
-                textBoxWizardDescrption.Text = Strings.Language.frmImportBookInfo_Title_FirstTimeImportByUser;
+                textBoxWizardDescription.Text = Strings.Language.frmImportBookInfo_Title_FirstTimeImportByUser;
                 labelSelectFileHeader.Text = Strings.Language.frmImportBookInfo_labelSelectFileHeader_FirstTimeImportByUser;
             }
             else if (WizardModeEnum.IsbnChanged == m_WizardMode)
@@ -362,10 +362,9 @@ namespace eLibrary.Book_Modules
 			string ISBN = ctx.ISBN;
 			DataObjects.DbBook res = null; //Result
 
-            Harvester.IInfoHarvester specificHarvester = ctx.HarvesterObject;
             try
             {
-                res = specificHarvester.DownloadBookInfo(ISBN); //Fetch book information
+                res = ctx.HarvesterObject.DownloadBookInfo(ISBN); //Fetch book information
             }
             catch (Exception exc)
             {
@@ -405,8 +404,7 @@ namespace eLibrary.Book_Modules
 		/// </summary>
 		private void bgFetchInfo_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
-			string sMessage = e.UserState.ToString();
-			listBoxStatus.Items.Add(sMessage);
+			listBoxStatus.Items.Add(e.UserState.ToString());
 		}
 
 		/// <summary>
@@ -430,7 +428,7 @@ namespace eLibrary.Book_Modules
 			if (!checkedListBoxSelectFields.CheckedIndices.Contains(FieldPosDescription))
 				BookInfo.Description = OriginalBook.Description;
 
-			myBooksDb.UpdateExitingBook(BookInfo);
+			myBooksDb.UpdateExistingBook(BookInfo);
 		}
 
 		/// <summary>
