@@ -15,7 +15,7 @@ namespace eLibrary.Tests
         private static void Drop(frmExportBooks form, params DbBook[] books)
         {
             DataObject data = new DataObject(new List<DbBook>(books));
-            Call(form, "listBoxBooksToExport_DragDrop", null, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            Call(form, "listViewBooksToExport_DragDrop", null, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
         }
 
         [Fact]
@@ -30,7 +30,7 @@ namespace eLibrary.Tests
             frmExportBooks form = new frmExportBooks(new List<DbBook>(), dal);
             form.Show();
             WizardControl.Wizard wizard = (WizardControl.Wizard)Field(form, "wizardExport");
-            ListView list = (ListView)Field(form, "listBoxBooksToExport");
+            ListView list = (ListView)Field(form, "listViewBooksToExport");
             wizard.Next();
             Assert.True(((Control)Field(form, "wizardPageSelectBooks")).Visible);   // nothing chosen: refused
             Assert.Single(Messages);

@@ -46,7 +46,7 @@ namespace eLibrary.Library_Modules
             this.fileNamingConvention1 = new eLibrary.FileNamingConvention();
             this.checkBoxRenameFiles = new System.Windows.Forms.CheckBox();
             this.wizardPageSelectBooks = new WizardControl.WizardPage();
-            this.listBoxBooksToExport = new System.Windows.Forms.ListView();
+            this.listViewBooksToExport = new System.Windows.Forms.ListView();
             this.buttonRemoveSelectedBooks = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
@@ -220,7 +220,7 @@ namespace eLibrary.Library_Modules
             // 
             // wizardPageSelectBooks
             // 
-            this.wizardPageSelectBooks.Controls.Add(this.listBoxBooksToExport);
+            this.wizardPageSelectBooks.Controls.Add(this.listViewBooksToExport);
             this.wizardPageSelectBooks.Controls.Add(this.buttonRemoveSelectedBooks);
             this.wizardPageSelectBooks.Controls.Add(this.label1);
             this.wizardPageSelectBooks.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -232,19 +232,19 @@ namespace eLibrary.Library_Modules
             this.wizardPageSelectBooks.CloseFromNext += new WizardControl.PageEventHandler(this.wizardPageSelectBooks_CloseFromNext);
             this.wizardPageSelectBooks.Validating += new System.ComponentModel.CancelEventHandler(this.wizardPageSelectBooks_Validating);
             // 
-            // listBoxBooksToExport
+            // listViewBooksToExport
             // 
-            this.listBoxBooksToExport.AllowDrop = true;
-            this.listBoxBooksToExport.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.listViewBooksToExport.AllowDrop = true;
+            this.listViewBooksToExport.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.listBoxBooksToExport.Location = new System.Drawing.Point(9, 25);
-            this.listBoxBooksToExport.Name = "listBoxBooksToExport";
-            this.listBoxBooksToExport.Size = new System.Drawing.Size(538, 289);
-            this.listBoxBooksToExport.TabIndex = 6;
-            this.listBoxBooksToExport.UseCompatibleStateImageBehavior = false;
-            this.listBoxBooksToExport.DragDrop += new System.Windows.Forms.DragEventHandler(this.listBoxBooksToExport_DragDrop);
-            this.listBoxBooksToExport.DragEnter += new System.Windows.Forms.DragEventHandler(this.listBoxBooksToExport_DragEnter);
+            this.listViewBooksToExport.Location = new System.Drawing.Point(9, 25);
+            this.listViewBooksToExport.Name = "listViewBooksToExport";
+            this.listViewBooksToExport.Size = new System.Drawing.Size(538, 289);
+            this.listViewBooksToExport.TabIndex = 6;
+            this.listViewBooksToExport.UseCompatibleStateImageBehavior = false;
+            this.listViewBooksToExport.DragDrop += new System.Windows.Forms.DragEventHandler(this.listViewBooksToExport_DragDrop);
+            this.listViewBooksToExport.DragEnter += new System.Windows.Forms.DragEventHandler(this.listViewBooksToExport_DragEnter);
             // 
             // buttonRemoveSelectedBooks
             // 
@@ -319,7 +319,7 @@ namespace eLibrary.Library_Modules
         private WizardControl.WizardPage wizardPageSelectBooks;
         private WizardControl.WizardPage wizardPageRename;
         private WizardControl.WizardPage wizardPageDestination;
-        private System.Windows.Forms.ListView listBoxBooksToExport;
+        private System.Windows.Forms.ListView listViewBooksToExport;
         private System.Windows.Forms.Button buttonRemoveSelectedBooks;
         private System.Windows.Forms.Label label1;
         private FileNamingConvention fileNamingConvention1;

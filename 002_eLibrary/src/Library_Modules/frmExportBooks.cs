@@ -38,13 +38,13 @@ namespace eLibrary.Library_Modules
         {
             oLargeImageList = new ImageList();
             oLargeImageList.ImageSize = new Size(84, 125);
-            listBoxBooksToExport.LargeImageList = oLargeImageList;
-            listBoxBooksToExport.View = View.Tile;
-            listBoxBooksToExport.TileSize = new Size(220, 140);
+            listViewBooksToExport.LargeImageList = oLargeImageList;
+            listViewBooksToExport.View = View.Tile;
+            listViewBooksToExport.TileSize = new Size(220, 140);
 
-            listBoxBooksToExport.Columns.Add(Strings.Language.BookListControl_Coloumn_Title, 350);
-            listBoxBooksToExport.Columns.Add(Strings.Language.BookListControl_Coloumn_Author, 200);
-            listBoxBooksToExport.Columns.Add(Strings.Language.BookListControl_Coloumn_Publisher, 100);
+            listViewBooksToExport.Columns.Add(Strings.Language.BookListControl_Coloumn_Title, 350);
+            listViewBooksToExport.Columns.Add(Strings.Language.BookListControl_Coloumn_Author, 200);
+            listViewBooksToExport.Columns.Add(Strings.Language.BookListControl_Coloumn_Publisher, 100);
 
             checkBoxRenameFiles.Checked = false;
             // Called by hand so the naming control starts disabled even when Checked was already
@@ -92,7 +92,7 @@ namespace eLibrary.Library_Modules
                 // The ISBN in Tag is the book's identity for the drop duplicate check and for the
                 // export list.
                 oItem.Tag = oBook.ISBN;
-                listBoxBooksToExport.Items.Add(oItem);
+                listViewBooksToExport.Items.Add(oItem);
 
             }
         }
@@ -102,9 +102,9 @@ namespace eLibrary.Library_Modules
 
             // Each Remove shrinks SelectedItems, so the loop always removes index 0 until none are
             // left.
-            while (listBoxBooksToExport.SelectedItems.Count > 0)
+            while (listViewBooksToExport.SelectedItems.Count > 0)
             {
-                listBoxBooksToExport.Items.Remove(listBoxBooksToExport.SelectedItems[0]);
+                listViewBooksToExport.Items.Remove(listViewBooksToExport.SelectedItems[0]);
             }
 
         }
@@ -114,7 +114,7 @@ namespace eLibrary.Library_Modules
             fileNamingConvention1.Enabled = checkBoxRenameFiles.Checked;
         }
 
-        private void listBoxBooksToExport_DragDrop(object sender, DragEventArgs e)
+        private void listViewBooksToExport_DragDrop(object sender, DragEventArgs e)
         {
 
             object oData = e.Data.GetData(typeof(List<DbBook>));
@@ -129,7 +129,7 @@ namespace eLibrary.Library_Modules
             foreach (DbBook book in ((List<DbBook>)oData))
             {
                 var found = false;
-                foreach (ListViewItem item in this.listBoxBooksToExport.Items)
+                foreach (ListViewItem item in this.listViewBooksToExport.Items)
                 {
 
                     // A dropped book whose ISBN is already listed is skipped, so the list holds
@@ -149,7 +149,7 @@ namespace eLibrary.Library_Modules
             this.LoadLibrary(newBookList);
         }
 
-        private void listBoxBooksToExport_DragEnter(object sender, DragEventArgs e)
+        private void listViewBooksToExport_DragEnter(object sender, DragEventArgs e)
         {
             // Only a List<DbBook> payload is accepted; DragDrop also returns at once when that
             // type is absent.
@@ -172,7 +172,7 @@ namespace eLibrary.Library_Modules
         {
             // Setting e.Page to the current page keeps the wizard on it, so export never starts
             // with an empty list.
-            if (listBoxBooksToExport.Items.Count == 0)
+            if (listViewBooksToExport.Items.Count == 0)
             {
                 MessageBox.Show(this, Strings.Language.frmExportBooks_MsgBox_SelectBooks_Text,
                                 Strings.Language.frmExportBooks_MsgBox_SelectBooks_Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -215,7 +215,7 @@ namespace eLibrary.Library_Modules
             wizardExport.BackEnabled = false;
             wizardExport.NextEnabled = false;
             var isbnList = new List<string>();
-            foreach (ListViewItem item in listBoxBooksToExport.Items)
+            foreach (ListViewItem item in listViewBooksToExport.Items)
             {
                 // Tag holds the ISBN set in LoadLibrary; only ISBNs cross to the worker thread,
                 // and each book is read again from the DAL there.
@@ -263,14 +263,14 @@ namespace eLibrary.Library_Modules
                 if (worker.CancellationPending) return;
                 bookCounter++;
 
-                var grabber = new BookFilesRenaming(myBooksDb.GetBookByISBN(isbn, false), myBooksDb);
+                var renamer = new BookFilesRenaming(myBooksDb.GetBookByISBN(isbn, false), myBooksDb);
                 var renameSettings = new RenameSettings();
 
                 renameSettings.AutoRenameFiles = checkBoxRenameFiles.Checked;
                 renameSettings.FileRenameDelimiter = fileNamingConvention1.WordsDelimiter;
                 renameSettings.FilesRenameConvention = fileNamingConvention1.UseNamingConvention;
 
-                var result = grabber.MoveBook(textBoxDestinationPath.Text, renameSettings);
+                var result = renamer.MoveBook(textBoxDestinationPath.Text, renameSettings);
                 foreach (var item in result)
                 {
                     // Progress counts books, not files, so every file of the same book reports the
