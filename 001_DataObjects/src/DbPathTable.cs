@@ -81,26 +81,25 @@ namespace DataObjects
         /// </summary>
         public bool Equals(DbPathTable obj)
         {
-            DbPathTable _objs = obj;
             //make sure other side is complete in this side
-            foreach (DbPath Path in _objs)
+            foreach (DbPath Path in obj)
                 if (!Contains(Path))
                     return false;
 
             //make sure this side is complete in other side
             foreach (DbPath Path in this)
-                if (!_objs.Contains(Path))
+                if (!obj.Contains(Path))
                     return false;
 
 
-            if (_objs.DefaultPathItem == null && DefaultPathItem != null || _objs.DefaultPathItem != null && DefaultPathItem == null)
+            if (obj.DefaultPathItem == null && DefaultPathItem != null || obj.DefaultPathItem != null && DefaultPathItem == null)
             {
                 return false;
             }
             else
             {
-                if (_objs.DefaultPathItem != null && DefaultPathItem != null)
-                    if (_objs.DefaultPathItem.File != DefaultPathItem.File)
+                if (obj.DefaultPathItem != null && DefaultPathItem != null)
+                    if (obj.DefaultPathItem.File != DefaultPathItem.File)
                         return false;
             }
 

@@ -184,7 +184,7 @@ namespace eLibrary.Tests
             File.WriteAllText(SettingsDal.Settings.Library.CoverImageThumbsPath + "222.jpg", "not a picture");
             DbBook book = dal.GetBookByISBN("222");
             book.Title = "Origin of Species";
-            dal.UpdateExitingBook(book);
+            dal.UpdateExistingBook(book);
             UpdateNotifierManager.ReportBooksUpdated(book);
             ListView view = Get<ListView>(doc.libraryListView, "libraryListView");
             Assert.Equal(new[] { "Origin of Species", "Painting", "Relativity", "Zoo" }, view.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));

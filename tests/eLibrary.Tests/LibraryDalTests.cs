@@ -203,7 +203,7 @@ namespace eLibrary.Tests
             dal.AddTagForBook("Work", "5");
             File.WriteAllText(thumbs + "5.jpg", "cover");
 
-            dal.UpdateExitingBook(Book("5", "Final", "Bob, Cy", "Press", "/b/final.pdf", "*/b/final.chm"));
+            dal.UpdateExistingBook(Book("5", "Final", "Bob, Cy", "Press", "/b/final.pdf", "*/b/final.chm"));
             DbBook b = dal.GetBookByISBN("5", true);
             Assert.Equal("Final", b.Title);
             Assert.Equal("Press", b.Publication);

@@ -257,14 +257,14 @@ namespace eLibrary.Data_Modules
 
         public List<string> GetAuthorsList()
         {
-            List<string> author = new List<string>();
+            List<string> authors = new List<string>();
             SQLiteCommand cmd = new SQLiteCommand(mDBcon);
             cmd.CommandText = "SELECT distinct Author FROM Authors order by Author";
             SQLiteDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows == false)
             {
                 reader.Close();
-                return author;
+                return authors;
             }
 
             while (reader.Read())
@@ -273,11 +273,11 @@ namespace eLibrary.Data_Modules
                 string s = reader.GetValue(0).ToString().Trim();
                 if(s.Length == 0)
                     continue;
-                author.Add(s);
+                authors.Add(s);
             }
 
             reader.Close();
-            return author;
+            return authors;
         }
 
         public List<DbBook> getBooksByPublisher(string Publisher)
@@ -370,14 +370,14 @@ namespace eLibrary.Data_Modules
 
         public List<string> GetPublishersList()
         {
-            List<string> publicationr = new List<string>();
+            List<string> publishers = new List<string>();
             SQLiteCommand cmd = new SQLiteCommand(mDBcon);
             cmd.CommandText = "SELECT distinct Publication FROM books order by Publication";
             SQLiteDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows == false)
             {
                 reader.Close();
-                return publicationr;
+                return publishers;
             }
 
             while (reader.Read())
@@ -385,11 +385,11 @@ namespace eLibrary.Data_Modules
                 string s = reader.GetValue(0).ToString().Trim();
                 if (s.Length == 0)
                     continue;
-                publicationr.Add(s);
+                publishers.Add(s);
             }
 
             reader.Close();
-            return publicationr;
+            return publishers;
         }
 
         public bool IsBookExists(string ISBN)
@@ -565,11 +565,11 @@ namespace eLibrary.Data_Modules
                 foreach (DbBook b in lstBooks)
                 {
                     // Reloaded through GetBookByISBN because the list query does not fill Paths.
-                    DbBook boo = GetBookByISBN(b.ISBN);
-                    if (boo.Paths.Count > 0)
+                    DbBook book = GetBookByISBN(b.ISBN);
+                    if (book.Paths.Count > 0)
                     {
-                        boo.Paths[0].IsDefault = true;
-                        UpdateBookPaths(boo.Paths, boo.ISBN);
+                        book.Paths[0].IsDefault = true;
+                        UpdateBookPaths(book.Paths, book.ISBN);
                     }
                 }
             }
@@ -589,12 +589,12 @@ namespace eLibrary.Data_Modules
             if (Author.Trim().Length == 0)
                 return;
 
-            SQLiteCommand cmd1 = new SQLiteCommand(mDBcon);
-            cmd1.CommandText = "INSERT INTO authors VALUES(@Author, @ISBN)";
-            cmd1.Parameters.Add(new SQLiteParameter("@ISBN", ISBN));
-            cmd1.Parameters.Add(new SQLiteParameter("@Author", Author.Trim()));
+            SQLiteCommand cmd = new SQLiteCommand(mDBcon);
+            cmd.CommandText = "INSERT INTO authors VALUES(@Author, @ISBN)";
+            cmd.Parameters.Add(new SQLiteParameter("@ISBN", ISBN));
+            cmd.Parameters.Add(new SQLiteParameter("@Author", Author.Trim()));
 
-            if (1 != cmd1.ExecuteNonQuery())
+            if (1 != cmd.ExecuteNonQuery())
             {
                 Trace.WriteLine("Failed inserting new row to authors table");
             }
@@ -689,7 +689,7 @@ namespace eLibrary.Data_Modules
         /// The update is a delete followed by a reinsert. Tags are not deleted here, so they
         /// survive the update.
         /// </summary>
-        public void UpdateExitingBook(DbBook item)
+        public void UpdateExistingBook(DbBook item)
         {
             SQLiteCommand cmd = new SQLiteCommand(mDBcon);
             cmd.Parameters.Add(new SQLiteParameter("@ISBN", item.ISBN));
@@ -1047,14 +1047,14 @@ namespace eLibrary.Data_Modules
                 cmd.Parameters.Add(new SQLiteParameter("@filter", filter));
 
                 StringBuilder sb = new StringBuilder();
-                int searchTag = 0;
+                int tagIndex = 0;
                 foreach (string tag in childTags)
                 {
                     if (tag.Trim().Length > 0)
                     {
-                        searchTag++;
-                        sb.Append(" OR upper(tags.Tag)=upper(@searchTag" + searchTag.ToString() + ") ");
-                        cmd.Parameters.Add(new SQLiteParameter("@searchTag" + searchTag.ToString(), tag.Trim()));
+                        tagIndex++;
+                        sb.Append(" OR upper(tags.Tag)=upper(@searchTag" + tagIndex.ToString() + ") ");
+                        cmd.Parameters.Add(new SQLiteParameter("@searchTag" + tagIndex.ToString(), tag.Trim()));
                     }
                 }
                 cmd.CommandText += sb.ToString();

@@ -639,7 +639,7 @@ namespace eLibrary.Main_Forms
 
         #region Handlers
 
-        #region Obsolettteee
+        #region Column sorting
 
         public void libraryListView_ColumnClick(object sender, ColumnClickEventArgs e)
         {
@@ -701,18 +701,18 @@ namespace eLibrary.Main_Forms
             if (libraryListView.SelectedItems.Count == 0) return;
 
             // Set the drag data...
-            List<DbBook> SelectedBooks = new List<DbBook>();
+            List<DbBook> draggedBooks = new List<DbBook>();
             foreach (ListViewItem item in libraryListView.SelectedItems)
             {
                 // The drag data carries only the ISBN of each selected row, in new DbBook objects.
                 // A drop target has to look up any other fields itself.
                 DbBook book = new DbBook();
                 book.ISBN = item.Tag.ToString();
-                SelectedBooks.Add(book);
+                draggedBooks.Add(book);
             }
 
             // Both Copy and Move are offered, so the drop target decides which effect applies.
-            libraryListView.DoDragDrop(SelectedBooks, DragDropEffects.Copy | DragDropEffects.Move);
+            libraryListView.DoDragDrop(draggedBooks, DragDropEffects.Copy | DragDropEffects.Move);
         }
 
         /// <summary>
