@@ -258,16 +258,12 @@ namespace eLibrary
 
         private static void processBookDetails(string binding,string edition, string pages, DBResult tmp)
         {
-            string s = "";
-
-            s +=
+            tmp.physical_description =
                 binding+
                 ";"+
                 edition+
                 ";"+
                 pages;
-
-            tmp.physical_description = s;
         }
 
 

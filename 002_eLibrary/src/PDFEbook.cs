@@ -36,13 +36,13 @@ namespace eLibrary
 				{
 					doc = PDDocument.load(filename);
 
-					PDDocumentOutline fff = doc.getDocumentCatalog().getDocumentOutline();
+					PDDocumentOutline outline = doc.getDocumentCatalog().getDocumentOutline();
 
 					String buf = "";
 
-					if(fff != null)
+					if(outline != null)
 					{
-						PDOutlineItem temp = fff.getFirstChild();
+						PDOutlineItem temp = outline.getFirstChild();
 
 						if(temp != null)
 						{
